@@ -1,0 +1,68 @@
+using System;
+using EntityLayer;
+using DataAccessLayer;
+using Business;
+
+namespace EntityLayer
+{
+    public partial class Protocolo
+    {
+        public virtual string NomeInteressado
+        {
+            get 
+            {
+                // Zero or negative CODINTERESSADO and an unknown interested party both give a
+                // single space.
+                if (this.CODINTERESSADO > 0)
+                {
+                    INTERESSADO gs = InteressadoBo.getbyId(this.CODINTERESSADO);
+                    if (gs != null)
+                    {
+                        return gs.DESCRICAO;
+                    }
+                    else
+                    {
+                        return " ";
+                    }
+                }
+                else
+                {
+                    return " ";
+                }
+            }
+            set { ;}
+        }
+        public virtual string NomeSetorDestino
+        {
+            get 
+            {
+                // Same pattern as the dispatch destination: null id gives a space, an unknown id
+                // throws.
+                if (this.IDSETORPREF.HasValue)
+                {
+                    SETORPREF _SetorPref = SetorPrefBo.GetSetorPref(Convert.ToInt32(this.IDSETORPREF));
+                    return _SetorPref.DESCRICAO;
+                }
+                else
+                {
+                    return " ";
+                }
+            }
+            set { ;}
+        }
+        public virtual DateTime? DataENT 
+        {
+            get
+            {
+                // Unlike ViewProtocolo.DataENT there is no catch, so a protocol with no dispatch
+                // throws here instead of returning null.
+                ProtocoloDesp _Desp = ProtocoloDespBo.getLastProtocoloDespByIdProtoc(this.IdProtocolo);
+
+                DateTime? data= new DateTime?(_Desp.Data);
+
+                return data;
+            }
+            set { ;}
+        }
+    }
+}

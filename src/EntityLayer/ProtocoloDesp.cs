@@ -1,0 +1,75 @@
+using System;
+using EntityLayer;
+using DataAccessLayer;
+using Business;
+
+namespace EntityLayer
+{
+    public partial class ProtocoloDesp
+    {
+
+        private string _CodigoProtocolo;
+        public string CodigoDoProtocolo
+        {
+            get 
+            {
+                // Looks the protocol up on every read; the setter's stored value is overwritten
+                // and never returned.
+                Protocolo _Protocolo = ProtocoloBo.getProtocolo(this.IdProtocolo);
+                _CodigoProtocolo = _Protocolo.CodProtocolo.ToString();
+                return _CodigoProtocolo;
+            }
+            set          
+            {
+                _CodigoProtocolo = value;
+            }
+        
+        }
+        public virtual string DescSetor
+        {
+            get
+            {
+                // IDSETORPREF null converts to 0; a null lookup result is turned into a single
+                // space.
+                SETORPREF s = SetorPrefBo.GetSetorPref(Convert.ToInt32(this.IDSETORPREF));
+                if (s != null)
+                {
+                    return s.DESCRICAO;
+                }
+                else
+                {
+                    return " ";
+                }
+            }
+            set { ;}
+        }
+        public virtual string DescDirigente
+        {
+            get
+            {
+                // A null IDPREFCARGO becomes 0 and a missing position makes the next line throw.
+                ViewPrefCargo _Dirigente = PrefCargoBo.getbyId(Convert.ToInt32(this.IDPREFCARGO));
+                return _Dirigente.NOME;
+            }
+            set { ;}           
+        }
+        public virtual string DescSetorDest
+        {
+            get
+            {
+                // Only the presence of a destination id is checked; an id with no sector row makes
+                // the next line throw.
+                if (this.IDSETORPREFDEST.HasValue)
+                {
+                    SETORPREF _SetorPref = SetorPrefBo.GetSetorPref(Convert.ToInt32(this.IDSETORPREFDEST));
+                    return _SetorPref.DESCRICAO;
+                }
+                else
+                {
+                    return " ";
+                }
+            }
+            set { ;}
+        }
+    }
+}

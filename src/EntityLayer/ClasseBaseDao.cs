@@ -7,7 +7,7 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Reflection.Emit;
 using System.Linq.Expressions;
 

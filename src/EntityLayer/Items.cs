@@ -29,6 +29,7 @@ namespace EntityLayer
         public string CodUnd { get; set; }
         public Nullable<System.DateTime> DtCadastro { get; set; }
         public string OpCad { get; set; }
+        public Nullable<int> IdEmpresa { get; set; }
     
         public virtual EstSecao EstSecao { get; set; }
         public virtual EstSubGrupo EstSubGrupo { get; set; }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using EntityLayer;
-using DataAccessLayer;
 using Business;
 
 namespace EntityLayer

@@ -1,5 +1,4 @@
 using EntityLayer;
-using DataAccessLayer;
 
 namespace EntityLayer
 {

@@ -1,6 +1,5 @@
 using System;
 using EntityLayer;
-using DataAccessLayer;
 using Business;
 
 

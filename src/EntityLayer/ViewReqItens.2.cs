@@ -22,5 +22,6 @@ namespace EntityLayer
         public string DescItem { get; set; }
         public string DescComp { get; set; }
         public string UnidItem { get; set; }
+        public Nullable<decimal> QtdeSaldo { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EntityLayer;
-using DataAccessLayer;
 using Business;
 
 namespace EntityLayer

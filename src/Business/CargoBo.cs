@@ -47,8 +47,8 @@ namespace Business
                             select e;
 
                 // A position linked several times through PREFCARGO would repeat in the join;
-                // Distinct keeps one copy of each.
-                return query.Distinct<CARGO>().ToList();
+                // Distinct keeps one copy of each, and drops the order, so it is sorted after it.
+                return query.Distinct<CARGO>().OrderBy(e => e.DESCRICAO).ToList();
             }
         }
 

@@ -148,7 +148,7 @@ namespace Business
                     }
 
                     ClasseBaseDao<EstCotacao> objClasseBaseDao = new ClasseBaseDao<EstCotacao>();
-                    objClasseBaseDao.Excluir(objEstCotacao,contexto);
+                    objClasseBaseDao.Excluir(objLocal,contexto);
                 }
                 else
                 {

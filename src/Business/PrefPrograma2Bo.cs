@@ -69,7 +69,7 @@ namespace Business
                     foreach (PREFPROGRAMA2 protc2 in ls)
                     {
                         var _classeBaseDao = new ClasseBaseDao<PREFPROGRAMA2>();
-                        _classeBaseDao.Excluir(protc2);
+                        _classeBaseDao.Excluir(protc2, contexto);
                     }
                 }
             }

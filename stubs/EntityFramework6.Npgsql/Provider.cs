@@ -47,7 +47,6 @@ namespace EntityFramework6.Npgsql
         {
             var parameters = new List<NpgsqlParameter>();
             string sql = new SqlGenerator(parameters).Generate(commandTree);
-            if (Environment.GetEnvironmentVariable("SQLLOG") != null) System.IO.File.AppendAllText("/tmp/w/sql.log", sql + "\n\n");
             foreach (var p in commandTree.Parameters)
             {
                 parameters.Add(new NpgsqlParameter(p.Key, SqlGenerator.DbTypeOf(p.Value)));

@@ -27,5 +27,18 @@ namespace gestaopub.Tests
                 }
             }
         }
+
+        [Fact]
+        public void GetId_CountsPerCompanyAndTable()
+        {
+            using (var ctx = new gestaopubEntities())
+            {
+                Assert.Equal(1, ctx.GetId(1, "Contrato", 1).Max());
+                Assert.Equal(2, ctx.GetId(1, "Contrato", 1).Max());
+                Assert.Equal(1, ctx.GetId(2, "Contrato", 1).Max());
+                Assert.Equal(5, ctx.GetId(1, "OrdemForn", 5).Max());
+                Assert.Equal(3, ctx.GetId(1, "Contrato", 1).Max());
+            }
+        }
     }
 }

@@ -122,18 +122,7 @@ namespace EntityFramework6.Npgsql
         public override TypeUsage GetEdmType(TypeUsage storeType)
         {
             var kind = ((PrimitiveType)storeType.EdmType).PrimitiveTypeKind;
-            var edm = PrimitiveType.GetEdmPrimitiveType(kind);
-            switch (kind)
-            {
-                case PrimitiveTypeKind.String:
-                    return TypeUsage.CreateStringTypeUsage(edm, true, false);
-                case PrimitiveTypeKind.Decimal:
-                    return TypeUsage.CreateDecimalTypeUsage(edm);
-                case PrimitiveTypeKind.DateTime:
-                    return TypeUsage.CreateDateTimeTypeUsage(edm, null);
-                default:
-                    return TypeUsage.CreateDefaultTypeUsage(edm);
-            }
+            return Usage(PrimitiveType.GetEdmPrimitiveType(kind), kind);
         }
 
         public override TypeUsage GetStoreType(TypeUsage edmType)
@@ -144,17 +133,21 @@ namespace EntityFramework6.Npgsql
             {
                 throw new NotSupportedException("No store type for " + kind);
             }
-            var store = StoreTypeNameToStorePrimitiveType[name];
+            return Usage(StoreTypeNameToStorePrimitiveType[name], kind);
+        }
+
+        static TypeUsage Usage(PrimitiveType type, PrimitiveTypeKind kind)
+        {
             switch (kind)
             {
                 case PrimitiveTypeKind.String:
-                    return TypeUsage.CreateStringTypeUsage(store, true, false);
+                    return TypeUsage.CreateStringTypeUsage(type, true, false);
                 case PrimitiveTypeKind.Decimal:
-                    return TypeUsage.CreateDecimalTypeUsage(store);
+                    return TypeUsage.CreateDecimalTypeUsage(type);
                 case PrimitiveTypeKind.DateTime:
-                    return TypeUsage.CreateDateTimeTypeUsage(store, null);
+                    return TypeUsage.CreateDateTimeTypeUsage(type, null);
                 default:
-                    return TypeUsage.CreateDefaultTypeUsage(store);
+                    return TypeUsage.CreateDefaultTypeUsage(type);
             }
         }
 

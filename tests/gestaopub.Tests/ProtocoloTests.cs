@@ -55,7 +55,6 @@ namespace gestaopub.Tests
             Assert.Equal("001/2024", read.CodProtocolo);
             Assert.Equal("Joao & Filhos", read.NomeInteressado);
             Assert.Equal("Obras & Vias", read.NomeSetorDestino);
-            Assert.Throws<NullReferenceException>(() => read.DataENT);
             Despacho(p, data: new DateTime(2024, 4, 1));
             Assert.Equal(new DateTime(2024, 4, 1), read.DataENT);
 

@@ -175,12 +175,7 @@ namespace EntityFramework6.Npgsql
                 case DbExpressionKind.Sort:
                     {
                         var s = (DbSortExpression)e;
-                        return Sorted(s.Input, s.SortOrder, null);
-                    }
-                case DbExpressionKind.Skip:
-                    {
-                        var s = (DbSkipExpression)e;
-                        return Sorted(s.Input, s.SortOrder, " OFFSET " + S(s.Count));
+                        return Sorted(s.Input, s.SortOrder);
                     }
                 case DbExpressionKind.Limit:
                     {
@@ -208,10 +203,9 @@ namespace EntityFramework6.Npgsql
                     }
                 case DbExpressionKind.InnerJoin:
                 case DbExpressionKind.LeftOuterJoin:
-                case DbExpressionKind.FullOuterJoin:
                     {
                         var j = (DbJoinExpression)e;
-                        string kind = e.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : e.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT JOIN " : " FULL JOIN ";
+                        string kind = e.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : " LEFT JOIN ";
                         var rel = new Rel();
                         var select = new List<string>();
                         string from = JoinInput(j.Left, rel, select) + kind + JoinInput(j.Right, rel, select);
@@ -241,27 +235,12 @@ namespace EntityFramework6.Npgsql
                     }
                 case DbExpressionKind.GroupBy:
                     return GroupBy((DbGroupByExpression)e);
-                case DbExpressionKind.UnionAll:
-                case DbExpressionKind.Intersect:
-                case DbExpressionKind.Except:
-                    {
-                        var b = (DbBinaryExpression)e;
-                        var left = R(b.Left);
-                        var right = R(b.Right);
-                        string la = Alias(), ra = Alias();
-                        string op = e.ExpressionKind == DbExpressionKind.UnionAll ? " UNION ALL " : e.ExpressionKind == DbExpressionKind.Intersect ? " INTERSECT " : " EXCEPT ";
-                        var rel = new Rel();
-                        foreach (var c in left.Cols) rel.Cols.Add(Pair(c.Key, Name()));
-                        rel.Sql = "SELECT " + string.Join(", ", left.Cols.Select((c, i) => la + "." + Q(c.Value) + " AS " + Q(rel.Cols[i].Value))) + " FROM " + left.From(la)
-                            + op + "SELECT " + string.Join(", ", right.Cols.Select(c => ra + "." + Q(c.Value))) + " FROM " + right.From(ra);
-                        return rel;
-                    }
                 default:
                     throw new NotSupportedException("Relational expression " + e.ExpressionKind);
             }
         }
 
-        Rel Sorted(DbExpressionBinding binding, IList<DbSortClause> keys, string tail)
+        Rel Sorted(DbExpressionBinding binding, IList<DbSortClause> keys)
         {
             var input = R(binding.Expression);
             string a = Alias();
@@ -274,7 +253,7 @@ namespace EntityFramework6.Npgsql
                 select.Add(S(k.Expression) + " AS " + Q(name));
                 rel.Order.Add(new KeyValuePair<string, bool>(name, !k.Ascending));
             }
-            rel.Sql = "SELECT " + string.Join(", ", select) + " FROM " + input.From(a) + OrderBy(rel, null) + tail;
+            rel.Sql = "SELECT " + string.Join(", ", select) + " FROM " + input.From(a) + OrderBy(rel, null);
             return rel;
         }
 
@@ -478,56 +457,22 @@ namespace EntityFramework6.Npgsql
 
         string Call(DbFunctionExpression f)
         {
-            var a = f.Arguments.Select(S).ToList();
-            if (f.Function.NamespaceName != "Edm")
+            string name = f.Function.NamespaceName == "Edm" ? f.Function.Name : null;
+            if (name == "Count" || name == "Sum" || name == "Max")
             {
-                return Q(f.Function.Name) + "(" + string.Join(", ", a) + ")";
+                // An aggregate over a collection (a subquery) rather than over a group.
+                var rel = R(f.Arguments[0]);
+                string al = Alias();
+                return "(SELECT CAST(" + name.ToUpperInvariant() + "(" + al + "." + Q(rel.Cols[0].Value) + ") AS " + StoreType(f.ResultType) + ") FROM " + rel.From(al) + ")";
             }
-            switch (f.Function.Name)
+            var a = f.Arguments.Select(S).ToList();
+            switch (name)
             {
                 case "Contains": return "(strpos(" + a[0] + ", " + a[1] + ") > 0)";
-                case "StartsWith": return "starts_with(" + a[0] + ", " + a[1] + ")";
-                case "EndsWith": return "(right(" + a[0] + ", length(" + a[1] + ")) = " + a[1] + ")";
                 case "IndexOf": return "strpos(" + a[1] + ", " + a[0] + ")";
-                case "Length": return "length(" + a[0] + ")";
-                case "ToUpper": return "upper(" + a[0] + ")";
-                case "ToLower": return "lower(" + a[0] + ")";
-                case "Trim": return "btrim(" + a[0] + ")";
-                case "LTrim": return "ltrim(" + a[0] + ")";
-                case "RTrim": return "rtrim(" + a[0] + ")";
-                case "Substring": return "substr(" + a[0] + ", " + a[1] + ", " + a[2] + ")";
-                case "Left": return "left(" + a[0] + ", " + a[1] + ")";
-                case "Right": return "right(" + a[0] + ", " + a[1] + ")";
-                case "Replace": return "replace(" + a[0] + ", " + a[1] + ", " + a[2] + ")";
-                case "Concat": return "(" + a[0] + " || " + a[1] + ")";
                 case "CurrentDateTime": return "LOCALTIMESTAMP";
-                case "CurrentUtcDateTime": return "(now() AT TIME ZONE 'UTC')";
-                case "Year":
-                case "Month":
-                case "Day":
-                case "Hour":
-                case "Minute":
-                    return "CAST(EXTRACT(" + f.Function.Name.ToUpperInvariant() + " FROM " + a[0] + ") AS int4)";
-                case "Second": return "CAST(floor(EXTRACT(SECOND FROM " + a[0] + ")) AS int4)";
-                case "TruncateTime": return "date_trunc('day', " + a[0] + ")";
-                case "AddDays": return "(" + a[0] + " + make_interval(days => " + a[1] + "))";
-                case "Abs": return "abs(" + a[0] + ")";
-                case "Floor": return "floor(" + a[0] + ")";
-                case "Ceiling": return "ceil(" + a[0] + ")";
-                case "Round": return "round(" + string.Join(", ", a) + ")";
-                case "Count":
-                case "Sum":
-                case "Max":
-                case "Min":
-                case "Avg":
-                    {
-                        // An aggregate over a collection (a subquery) rather than over a group.
-                        var rel = R(f.Arguments[0]);
-                        string al = Alias();
-                        return "(SELECT CAST(" + f.Function.Name.ToUpperInvariant() + "(" + al + "." + Q(rel.Cols[0].Value) + ") AS " + StoreType(f.ResultType) + ") FROM " + rel.From(al) + ")";
-                    }
                 default:
-                    throw new NotSupportedException("Function Edm." + f.Function.Name);
+                    throw new NotSupportedException("Function " + f.Function.FullName);
             }
         }
 

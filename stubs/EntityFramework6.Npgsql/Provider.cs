@@ -13,7 +13,6 @@ using System.Data.Entity.Core.Metadata.Edm;
 using System.IO;
 using System.Xml;
 using Npgsql;
-using NpgsqlTypes;
 
 namespace EntityFramework6.Npgsql
 {
@@ -82,10 +81,7 @@ namespace EntityFramework6.Npgsql
         const string Xml = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <ProviderManifest Namespace=""Npgsql"" xmlns=""http://schemas.microsoft.com/ado/2006/04/edm/providermanifest"">
   <Types>
-    <Type Name=""int2"" PrimitiveTypeKind=""Int16"" />
     <Type Name=""int4"" PrimitiveTypeKind=""Int32"" />
-    <Type Name=""int8"" PrimitiveTypeKind=""Int64"" />
-    <Type Name=""float8"" PrimitiveTypeKind=""Double"" />
     <Type Name=""bool"" PrimitiveTypeKind=""Boolean"" />
     <Type Name=""numeric"" PrimitiveTypeKind=""Decimal"">
       <FacetDescriptions>
@@ -110,8 +106,7 @@ namespace EntityFramework6.Npgsql
 
         static readonly Dictionary<PrimitiveTypeKind, string> StoreNames = new Dictionary<PrimitiveTypeKind, string>
         {
-            { PrimitiveTypeKind.Int16, "int2" }, { PrimitiveTypeKind.Int32, "int4" }, { PrimitiveTypeKind.Int64, "int8" },
-            { PrimitiveTypeKind.Double, "float8" }, { PrimitiveTypeKind.Boolean, "bool" }, { PrimitiveTypeKind.Decimal, "numeric" },
+            { PrimitiveTypeKind.Int32, "int4" }, { PrimitiveTypeKind.Boolean, "bool" }, { PrimitiveTypeKind.Decimal, "numeric" },
             { PrimitiveTypeKind.String, "varchar" }, { PrimitiveTypeKind.DateTime, "timestamp" },
         };
 

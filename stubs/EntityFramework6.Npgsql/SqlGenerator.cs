@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Common.CommandTrees;
-using System.Data.Entity.Core.Common.CommandTrees.ExpressionBuilder;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Linq;
 using System.Text;
@@ -80,38 +79,22 @@ namespace EntityFramework6.Npgsql
         string Insert(DbInsertCommandTree tree)
         {
             Bind(tree.Target.VariableName, null, null);
-            var sb = new StringBuilder("INSERT INTO " + TableName(tree.Target.Expression));
-            if (tree.SetClauses.Count == 0)
-            {
-                sb.Append(" DEFAULT VALUES");
-            }
-            else
-            {
-                var sets = tree.SetClauses.Cast<DbSetClause>().ToList();
-                sb.Append(" (" + string.Join(", ", sets.Select(s => S(s.Property))) + ") VALUES (" + string.Join(", ", sets.Select(s => S(s.Value))) + ")");
-            }
-            sb.Append(Returning(tree.Returning));
-            return sb.ToString();
+            var sets = tree.SetClauses.Cast<DbSetClause>().ToList();
+            return "INSERT INTO " + TableName(tree.Target.Expression) + " (" + string.Join(", ", sets.Select(s => S(s.Property))) + ") VALUES ("
+                + string.Join(", ", sets.Select(s => S(s.Value))) + ")" + Returning(tree.Returning);
         }
 
         string Update(DbUpdateCommandTree tree)
         {
             Bind(tree.Target.VariableName, null, null);
-            var sets = tree.SetClauses.Cast<DbSetClause>().ToList();
-            string where = tree.Predicate == null ? "" : " WHERE " + S(tree.Predicate);
-            if (sets.Count == 0)
-            {
-                // Nothing to write: still tell EF whether the row is there.
-                return "SELECT 1 FROM " + TableName(tree.Target.Expression) + where;
-            }
             return "UPDATE " + TableName(tree.Target.Expression) + " SET "
-                + string.Join(", ", sets.Select(s => S(s.Property) + " = " + S(s.Value))) + where + Returning(tree.Returning);
+                + string.Join(", ", tree.SetClauses.Cast<DbSetClause>().Select(s => S(s.Property) + " = " + S(s.Value))) + " WHERE " + S(tree.Predicate);
         }
 
         string Delete(DbDeleteCommandTree tree)
         {
             Bind(tree.Target.VariableName, null, null);
-            return "DELETE FROM " + TableName(tree.Target.Expression) + (tree.Predicate == null ? "" : " WHERE " + S(tree.Predicate));
+            return "DELETE FROM " + TableName(tree.Target.Expression) + " WHERE " + S(tree.Predicate);
         }
 
         string Returning(DbExpression returning)
@@ -193,12 +176,10 @@ namespace EntityFramework6.Npgsql
                     {
                         var input = R(((DbDistinctExpression)e).Argument);
                         string a = Alias();
-                        var names = input.Cols.Select(c => c.Value).Concat(input.Order.Select(o => o.Key)).Distinct();
                         return new Rel
                         {
-                            Sql = "SELECT DISTINCT " + string.Join(", ", names.Select(n => a + "." + Q(n) + " AS " + Q(n))) + " FROM " + input.From(a) + OrderBy(input, null),
-                            Cols = input.Cols,
-                            Order = input.Order
+                            Sql = "SELECT DISTINCT " + string.Join(", ", input.Cols.Select(c => a + "." + Q(c.Value) + " AS " + Q(c.Value))) + " FROM " + input.From(a),
+                            Cols = input.Cols
                         };
                     }
                 case DbExpressionKind.InnerJoin:
@@ -292,7 +273,6 @@ namespace EntityFramework6.Npgsql
             {
                 string name = Name();
                 string fn = agg.Function.Name.ToUpperInvariant();
-                if (fn == "BIGCOUNT") fn = "COUNT";
                 string arg = agg.Arguments.Count == 0 ? "*" : S(agg.Arguments[0]);
                 select.Add("CAST(" + fn + "(" + (agg.Distinct ? "DISTINCT " : "") + arg + ") AS " + StoreType(agg.ResultType) + ") AS " + Q(name));
                 rel.Cols.Add(Pair(row.Properties[i++].Name, name));
@@ -317,13 +297,6 @@ namespace EntityFramework6.Npgsql
                 for (int i = 0; i < n.Arguments.Count; i++)
                 {
                     result.AddRange(Flatten(n.Arguments[i], Join(prefix, members[i].Name)));
-                }
-            }
-            else if (e.ExpressionKind == DbExpressionKind.Null)
-            {
-                foreach (EdmMember m in ((StructuralType)e.ResultType.EdmType).Members)
-                {
-                    result.AddRange(Flatten(DbExpressionBuilder.Null(m.TypeUsage), Join(prefix, m.Name)));
                 }
             }
             else
@@ -365,21 +338,9 @@ namespace EntityFramework6.Npgsql
                 case DbExpressionKind.Property:
                 case DbExpressionKind.VariableReference:
                     {
-                        var p = e as DbPropertyExpression;
-                        if (p != null && p.Instance.ExpressionKind == DbExpressionKind.NewInstance)
-                        {
-                            var n = (DbNewInstanceExpression)p.Instance;
-                            var members = ((StructuralType)n.ResultType.EdmType).Members;
-                            return S(n.Arguments[members.IndexOf(members[p.Property.Name])]);
-                        }
                         string path;
                         var b = Resolve(e, out path);
                         if (b.Rel == null) return Q(path);
-                        if (!(e.ResultType.EdmType is PrimitiveType))
-                        {
-                            // A whole row where one value is wanted (IS NULL of a row): its first column.
-                            return Flatten(e, "")[0].Value;
-                        }
                         return b.Alias + "." + Q(b.Rel.Col(path));
                     }
                 case DbExpressionKind.Constant:
@@ -524,12 +485,7 @@ namespace EntityFramework6.Npgsql
             switch (Kind(type))
             {
                 case PrimitiveTypeKind.Boolean: return "bool";
-                case PrimitiveTypeKind.Byte:
-                case PrimitiveTypeKind.Int16: return "int2";
                 case PrimitiveTypeKind.Int32: return "int4";
-                case PrimitiveTypeKind.Int64: return "int8";
-                case PrimitiveTypeKind.Double: return "float8";
-                case PrimitiveTypeKind.Single: return "float4";
                 case PrimitiveTypeKind.Decimal: return "numeric";
                 case PrimitiveTypeKind.DateTime: return "timestamp";
                 default: return "varchar";
@@ -541,12 +497,7 @@ namespace EntityFramework6.Npgsql
             switch (Kind(type))
             {
                 case PrimitiveTypeKind.Boolean: return NpgsqlDbType.Boolean;
-                case PrimitiveTypeKind.Byte:
-                case PrimitiveTypeKind.Int16: return NpgsqlDbType.Smallint;
                 case PrimitiveTypeKind.Int32: return NpgsqlDbType.Integer;
-                case PrimitiveTypeKind.Int64: return NpgsqlDbType.Bigint;
-                case PrimitiveTypeKind.Double: return NpgsqlDbType.Double;
-                case PrimitiveTypeKind.Single: return NpgsqlDbType.Real;
                 case PrimitiveTypeKind.Decimal: return NpgsqlDbType.Numeric;
                 case PrimitiveTypeKind.DateTime: return NpgsqlDbType.Timestamp;
                 default: return NpgsqlDbType.Varchar;

@@ -80,10 +80,10 @@ namespace Business
             using (gestaopubEntities ctx =
                 new gestaopubEntities())
             {
-                // The database routine hands out the next number per municipality and table; Max
-                // picks the single value from its result. If it yields nothing, Max throws and no
-                // row is inserted.
-                novoID = ctx.GetId(objContrato.CodPrefeitura, "Contrato", 1).Max();
+                // IdContrato is the table's key, so the number comes from the one counter that
+                // every municipality shares (company 0); Max picks the single value from its
+                // result. If it yields nothing, Max throws and no row is inserted.
+                novoID = ctx.GetId(0, "Contrato", 1).Max();
             }
 
             // novoID.Value throws if the routine returned a null number.

@@ -157,13 +157,12 @@ namespace Business
             using (var c = new gestaopubEntities())
             {
                 // A profile linked to several PERFILTAF rows for the task would repeat the
-                // position, so Distinct removes duplicates; the ordering before Distinct might not
-                // survive translation to SQL.
+                // position, so Distinct removes duplicates; it drops the order, so it is sorted after it.
                 var Itens = (from e in c.ViewPrefCargo
                              join t in c.PERFILTAF on e.IDPERFIL equals t.IDPERFIL
                              where t.IDTAREFA == wIdTarefa && e.CODPREFEITURA == wIdEmpresa
                              orderby e.IDPREFCARGO
-                             select e).Distinct();
+                             select e).Distinct().OrderBy(e => e.IDPREFCARGO);
                 
                 return Itens.ToList();
             }

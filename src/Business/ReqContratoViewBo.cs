@@ -123,17 +123,16 @@ namespace Business
                         wGravaProdutoSemContrato = true;
                     }
                     #region grava produto sem contrato
-                    // A product is added once; if it is already listed the flag is not reset and
-                    // stays true for the following rows, flagging them too.
+                    // A product is added once; the flag is reset after each contract row.
                     if (wGravaProdutoSemContrato)
                     {
                         var lstreqCont = lstReqCont.Find(x => (x.IdProduto == oreqCont.IdProduto));
                         if (lstreqCont == null)
                         {
                             lstReqCont.Add(oreqCont);
-                            wGravaProdutoSemContrato = false;
                         }
                     }
+                    wGravaProdutoSemContrato = false;
                     #endregion
 
                 }

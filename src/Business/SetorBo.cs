@@ -64,9 +64,7 @@ namespace Business
                             orderby e.DESCRICAO
                             select e;
 
-                // Distinct is applied after orderby, so the alphabetical order is not guaranteed
-                // by the query itself.
-                return query.Distinct().ToList();
+                return query.Distinct().OrderBy(e => e.DESCRICAO).ToList();
             }
         }
 
@@ -85,7 +83,7 @@ namespace Business
                             orderby e.DESCRICAO
                             select e;
 
-                return query.Distinct().ToList();
+                return query.Distinct().OrderBy(e => e.DESCRICAO).ToList();
             }
         }
 

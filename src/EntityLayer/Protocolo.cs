@@ -53,11 +53,10 @@ namespace EntityLayer
         {
             get
             {
-                // Unlike ViewProtocolo.DataENT there is no catch, so a protocol with no dispatch
-                // throws here instead of returning null.
+                // A protocol with no dispatch yet gives null.
                 ProtocoloDesp _Desp = ProtocoloDespBo.getLastProtocoloDespByIdProtoc(this.IdProtocolo);
 
-                DateTime? data= new DateTime?(_Desp.Data);
+                DateTime? data= _Desp == null ? null : new DateTime?(_Desp.Data);
 
                 return data;
             }

@@ -26,8 +26,6 @@ namespace gestaopub.Tests
 
         Contrato Novo(int pref, string num, params (Items it, decimal qtde, decimal prc)[] itens)
         {
-            // IdContrato, the key, is numbered per municipality: keep other cities' numbers apart.
-            if (pref != 1) using (var ctx = new gestaopubEntities()) ctx.GetId(pref, "Contrato", 100).Max();
             var c = new Contrato { CodPrefeitura = pref, IDFORN = forn.IDFORN, NumContrato = num };
             ContratoBo.Salvar(c);
             foreach (var i in itens) ContratoItemsBo.Salvar(new ContratoItems { IdContrato = c.IdContrato, CodItem = i.it.CodItem, Qtde = i.qtde, PrcUnit = i.prc, marca = "M" });
@@ -67,6 +65,16 @@ namespace gestaopub.Tests
             enc.Situacao = "EN"; ContratoBo.Alterar(enc);
             Assert.Throws<Exception>(() => ContratoBo.Excluir(enc));
             Assert.NotNull(ContratoBo.getContrato(c2.IdContrato));
+        }
+
+        [Fact]
+        public void Contrato_FirstContractsOfTwoMunicipalitiesKeepTheirItems()
+        {
+            var c1 = Novo(1, "001", (papel, 1, 1));
+            var c2 = Novo(2, "001", (caneta, 2, 1));
+            Assert.NotEqual(c1.IdContrato, c2.IdContrato);
+            Assert.Equal(new int?[] { papel.CodItem }, ContratoItemsBo.GetAllByContrato(c1.IdContrato).Select(i => i.CodItem));
+            Assert.Equal(new int?[] { caneta.CodItem }, ContratoItemsBo.GetAllByContrato(c2.IdContrato).Select(i => i.CodItem));
         }
 
         [Fact]

@@ -66,6 +66,9 @@ namespace gestaopub.Tests
             Assert.Empty(ProtocoloBo.GetAllByEmpresa(pm.CODPREFEITURA + 1));
             Caso("002");
             Assert.Equal("", ProtocoloBo.GetAllByEmpresa(pm.CODPREFEITURA).Single(x => x.CodProtocolo == "002").DataENT);
+            // The case just opened has no dispatch yet: no date.
+            Assert.Equal(new DateTime?[] { new DateTime(2024, 4, 1), null },
+                ProtocoloBo.GetAllByCODPREFEITURA(pm.CODPREFEITURA).Select(v => ProtocoloBo.getProtocolo(v.IdProtocolo).DataENT));
 
             read.NUMPASTA = "P1"; ProtocoloBo.Alterar(read);
             Assert.Equal("P1", ProtocoloBo.getProtocolo(p.IdProtocolo).NUMPASTA);

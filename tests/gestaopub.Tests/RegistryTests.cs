@@ -187,18 +187,19 @@ namespace gestaopub.Tests
         }
 
         [Fact]
-        public void Setor_ByPrefeituraOnceAndDestinoLeavesCurrentOut()
+        public void Setor_ByPrefeituraOnceInOrderAndDestinoLeavesCurrentOut()
         {
             var a = new SETOR { DESCRICAO = "Administracao" };
             var b = new SETOR { DESCRICAO = "Saude" };
-            SetorBo.Salvar(b); SetorBo.Salvar(a);
-            foreach (var s in new[] { a, a, b }) SetorPrefBo.Salvar(new SETORPREF { CODPREFEITURA = 1, CODSETOR = s.CODSETOR, DESCRICAO = s.DESCRICAO });
-            Assert.Equal(new[] { "Administracao", "Saude" }, SetorBo.GetAllByPrefeituraAlfa(1).Select(s => s.DESCRICAO).OrderBy(d => d));
-            Assert.Equal(new[] { "Saude" }, SetorBo.GetAllByPrefeituraAlfaDestino(1, a.CODSETOR).Select(s => s.DESCRICAO));
+            var c = new SETOR { DESCRICAO = "Compras" };
+            SetorBo.Salvar(b); SetorBo.Salvar(c); SetorBo.Salvar(a);
+            foreach (var s in new[] { a, a, b, c }) SetorPrefBo.Salvar(new SETORPREF { CODPREFEITURA = 1, CODSETOR = s.CODSETOR, DESCRICAO = s.DESCRICAO });
+            Assert.Equal(new[] { "Administracao", "Compras", "Saude" }, SetorBo.GetAllByPrefeituraAlfa(1).Select(s => s.DESCRICAO));
+            Assert.Equal(new[] { "Compras", "Saude" }, SetorBo.GetAllByPrefeituraAlfaDestino(1, a.CODSETOR).Select(s => s.DESCRICAO));
             b.GERENCIAL = "S"; SetorBo.Alterar(b);
             Assert.Equal("S", SetorBo.GetSetor(b.CODSETOR).GERENCIAL);
             SetorBo.Excluir(b);
-            Assert.Equal(new[] { "Administracao" }, SetorBo.GetAllByAlfa().Select(s => s.DESCRICAO));
+            Assert.Equal(new[] { "Administracao", "Compras" }, SetorBo.GetAllByAlfa().Select(s => s.DESCRICAO));
         }
 
         SETORPREF Setor(int pref, string tipo, string desc, int? pai = null)
@@ -216,6 +217,7 @@ namespace gestaopub.Tests
             var gb = Setor(pm.CODPREFEITURA, "GB", "Gabinete");
             var sec = Setor(pm.CODPREFEITURA, "SC", "Secretaria", gb.IDSETORPREF);
             var dp = Setor(pm.CODPREFEITURA, "DP", "Departamento", sec.IDSETORPREF);
+            Setor(pm.CODPREFEITURA, "DP", "Compras", sec.IDSETORPREF);
 
             Assert.Equal(new[] { sec.IDSETORPREF }, SetorPrefBo.GetAllByPai(gb.IDSETORPREF).Select(s => s.IDSETORPREF));
             Assert.Equal(new[] { sec.IDSETORPREF, gb.IDSETORPREF }, SetorPrefBo.GetAllByFilho(dp.IDSETORPREF).Select(s => s.IDSETORPREF));
@@ -223,16 +225,16 @@ namespace gestaopub.Tests
             Assert.Equal(0, SetorPrefBo.GetSetorPai(gb.IDSETORPREF));
 
             var list = SetorPrefBo.GetAllByPrefeituraAlfa(pm.CODPREFEITURA);
-            Assert.Equal(new[] { "Departamento", "Gabinete", "Secretaria" }, list.Select(s => s.DESCRICAO));
+            Assert.Equal(new[] { "Compras", "Departamento", "Gabinete", "Secretaria" }, list.Select(s => s.DESCRICAO));
             Assert.All(list, s => Assert.Equal("Campinas", s.PREFEITURA.DESCRICAO));
-            Assert.Equal(3, SetorPrefBo.GetAllByPrefeitura(pm.CODPREFEITURA).Count);
-            Assert.Equal(new[] { "Gabinete", "Secretaria" }, SetorPrefBo.GetAllByPrefeituraAlfaDestino(pm.CODPREFEITURA, dp.IDSETORPREF).Select(s => s.DESCRICAO).OrderBy(d => d));
-            Assert.Equal(new[] { "Departamento" }, SetorPrefBo.GetAllByTipoSetor(pm.CODPREFEITURA, "DP").Select(s => s.DESCRICAO));
+            Assert.Equal(4, SetorPrefBo.GetAllByPrefeitura(pm.CODPREFEITURA).Count);
+            Assert.Equal(new[] { "Compras", "Departamento", "Secretaria" }, SetorPrefBo.GetAllByPrefeituraAlfaDestino(pm.CODPREFEITURA, gb.IDSETORPREF).Select(s => s.DESCRICAO));
+            Assert.Equal(new[] { "Compras", "Departamento" }, SetorPrefBo.GetAllByTipoSetor(pm.CODPREFEITURA, "DP").Select(s => s.DESCRICAO));
 
             dp.SIGLA = "DEP"; SetorPrefBo.Alterar(dp);
             Assert.Equal("DEP", SetorPrefBo.GetSetorPref(dp.IDSETORPREF).SIGLA);
             SetorPrefBo.Excluir(dp);
-            Assert.Equal(2, SetorPrefBo.GetAll().Count);
+            Assert.Equal(3, SetorPrefBo.GetAll().Count);
         }
 
         [Fact]
@@ -300,7 +302,7 @@ namespace gestaopub.Tests
 
             PerfilTafBo.Salvar(new PERFILTAF { IDPERFIL = 9, IDTAREFA = 77 });
             PerfilTafBo.Salvar(new PERFILTAF { IDPERFIL = 9, IDTAREFA = 77 });
-            Assert.Equal(new[] { chefe.IDPREFCARGO, ana.IDPREFCARGO }, PrefCargoBo.GetAllByTarefa(1, 77).Select(p => p.IDPREFCARGO).OrderBy(i => i));
+            Assert.Equal(new[] { chefe.IDPREFCARGO, ana.IDPREFCARGO }, PrefCargoBo.GetAllByTarefa(1, 77).Select(p => p.IDPREFCARGO));
 
             ana.NOME = "Ana Lima"; PrefCargoBo.Alterar(ana);
             Assert.Equal("Ana Lima", PrefCargoBo.getbyPrefCargo(ana.IDPREFCARGO).NOME);

@@ -169,6 +169,21 @@ namespace gestaopub.Tests
         }
 
         [Fact]
+        public void ReqContrato_SemContListsOnlyItemsWithoutValidContract()
+        {
+            FornecedorBo.Salvar(new FORNECEDOR { IDEMPRESA = 1, NOME = "F" });
+            var toner = new Items { Descricao = "Toner" };
+            ItemsBo.Salvar(toner);
+            var hoje = DateTime.Today;
+            var r = Req(1, "PD");
+            Item(r, toner, 1); Item(r, papel, 4);
+            Contrato(1, hoje.AddDays(-30), hoje.AddDays(-1), null, toner, 5, "T1");
+            Contrato(1, hoje.AddDays(-30), hoje.AddDays(-1), null, toner, 5, "T2");
+            Contrato(1, hoje.AddDays(-1), hoje.AddDays(1), null, papel, 30, "P");
+            Assert.Equal(new[] { toner.CodItem }, ReqContratoViewBo.GetAllByReqSemCont(r.IdReq, 1).Select(x => x.IdProduto));
+        }
+
+        [Fact]
         public void EstCotacao_SalvarAlterarListAndExcluir()
         {
             var setor = new SETORPREF { DESCRICAO = "Compras", CODPREFEITURA = 1 };

@@ -157,7 +157,8 @@ namespace Business
             using (var c = new gestaopubEntities())
             {
                 // A profile linked to several PERFILTAF rows for the task would repeat the
-                // position, so Distinct removes duplicates; it drops the order, so it is sorted after it.
+                // position, so Distinct removes duplicates; it drops the order, so it is sorted
+                // after it.
                 var Itens = (from e in c.ViewPrefCargo
                              join t in c.PERFILTAF on e.IDPERFIL equals t.IDPERFIL
                              where t.IDTAREFA == wIdTarefa && e.CODPREFEITURA == wIdEmpresa

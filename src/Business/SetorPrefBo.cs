@@ -160,7 +160,7 @@ namespace Business
             {
                 // Excludes the sender itself so a requisition cannot be sent to its own
                 // department.
-                var result = context.SETORPREF.Where(e => e.CODPREFEITURA == wCodPrefeitura && e.IDSETORPREF != CodSetorPrefAtual).OrderBy(e => e.DESCRICAO).Distinct().OrderBy(e => e.DESCRICAO);
+                var result = context.SETORPREF.Where(e => e.CODPREFEITURA == wCodPrefeitura && e.IDSETORPREF != CodSetorPrefAtual).Distinct().OrderBy(e => e.DESCRICAO);
                 return result.ToList();
             }
         }
@@ -169,7 +169,7 @@ namespace Business
         {
             using (gestaopubEntities context = new gestaopubEntities())
             {
-                var result = context.SETORPREF.Where(e => e.CODPREFEITURA == wCodPrefeitura && e.TIPO == wtipo).OrderBy(e => e.DESCRICAO).Distinct().OrderBy(e => e.DESCRICAO);
+                var result = context.SETORPREF.Where(e => e.CODPREFEITURA == wCodPrefeitura && e.TIPO == wtipo).Distinct().OrderBy(e => e.DESCRICAO);
                 return result.ToList();
             }
         }

@@ -56,7 +56,7 @@ namespace EntityLayer
                 // A protocol with no dispatch yet gives null.
                 ProtocoloDesp _Desp = ProtocoloDespBo.getLastProtocoloDespByIdProtoc(this.IdProtocolo);
 
-                DateTime? data= _Desp == null ? null : new DateTime?(_Desp.Data);
+                DateTime? data= _Desp?.Data;
 
                 return data;
             }

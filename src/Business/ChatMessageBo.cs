@@ -17,12 +17,12 @@ namespace Business
             using (gestaopubEntities ctx =
                 new gestaopubEntities())
             {
-                // Returns null when no message has this id, and the following Entry call then
-                // receives null.
+                // Returns null when no message has this id.
                 objChatMessage = ctx.ChatMessage.Where(e => e.IDMESSAGE == IdMessage).FirstOrDefault();
                 // Marking the entity Modified here has no lasting effect, because the context is
                 // disposed before the caller gets the object.
-                ctx.Entry(objChatMessage).State = System.Data.Entity.EntityState.Modified;
+                if (objChatMessage != null)
+                    ctx.Entry(objChatMessage).State = System.Data.Entity.EntityState.Modified;
             }
             return objChatMessage;
         }

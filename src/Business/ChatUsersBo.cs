@@ -16,11 +16,12 @@ namespace Business
             using (gestaopubEntities ctx =
                 new gestaopubEntities())
             {
-                // Null when the user has no row, and Entry then receives null.
+                // Null when the user has no row.
                 objChatUsers = ctx.ChatUsers.Where(e => e.IDPREFCARGO == IdPrefCargo).FirstOrDefault();
                 // The Modified state is discarded once the context is disposed, so callers must
                 // still go through Alterar to save.
-                ctx.Entry(objChatUsers).State = System.Data.Entity.EntityState.Modified;
+                if (objChatUsers != null)
+                    ctx.Entry(objChatUsers).State = System.Data.Entity.EntityState.Modified;
             }
             return objChatUsers;
         }

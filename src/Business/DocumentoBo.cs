@@ -59,10 +59,9 @@ namespace Business
 
                       foreach (var variavel in docvar)
                       {
-                          // IndexOf greater than zero skips a variable whose name starts the text
-                          // at position 0; a name found anywhere later (e.g. at index 5) is
-                          // linked. Matching is case-sensitive and culture-aware.
-                          if (objDocumento.TEXTO.IndexOf(variavel.NOME) > 0)
+                          // A name found anywhere in the text, position 0 included, is linked.
+                          // Matching is case-sensitive and culture-aware.
+                          if (objDocumento.TEXTO.IndexOf(variavel.NOME) >= 0)
                           {
                               DOCVARDOC varimp = new DOCVARDOC();
                               varimp.IDDOCUMENTO = objDocumento.IDDOCUMENTO;
@@ -127,7 +126,7 @@ namespace Business
 
         /// <summary>
         /// Links are built after Inserir so IDDOCUMENTO holds the value from the insert; the same
-        /// position-0 rule as in Alterar applies.
+        /// matching rule as in Alterar applies.
         /// </summary>
         public static void Salvar(DOCUMENTO objDocumento)
         {
@@ -142,7 +141,7 @@ namespace Business
 
                 foreach (var variavel in docvar)
                 {
-                    if (objDocumento.TEXTO.IndexOf(variavel.NOME) > 0)
+                    if (objDocumento.TEXTO.IndexOf(variavel.NOME) >= 0)
                     {
                         DOCVARDOC varimp = new DOCVARDOC();
                         varimp.IDDOCUMENTO = objDocumento.IDDOCUMENTO;

@@ -48,7 +48,7 @@ namespace Business
         /// <summary>
         /// Returns an input mask with as many decimal digits as QtdDecimal, from 0 to 4; for
         /// example, 2 gives "&lt;0..99999999g&gt;.&lt;00..99&gt;". Any other value keeps the mask
-        /// with no decimals. An unknown CodUnd leaves und null.
+        /// with no decimals, as does an unknown CodUnd.
         /// </summary>
         public static string Mascara(string CodUnd)
         {
@@ -56,7 +56,7 @@ namespace Business
 
             var und = getEstUnd(CodUnd);
 
-            switch (und.QtdDecimal)
+            switch (und?.QtdDecimal)
             {
                 case 0:
                     mascara = "<0..99999999g>";
@@ -90,7 +90,7 @@ namespace Business
 
             var und = getEstUnd(CodUnd);
 
-            switch (und.QtdDecimal)
+            switch (und?.QtdDecimal)
             {
                 case 0:
                     mascara = "n0";

@@ -93,8 +93,8 @@ namespace Business
                     foreach (PREFLICITAANEXO item in listChamados)
                     {
                         // When ARQUIVO is an absolute path, Path.Combine returns it unchanged and
-                        // caminho is ignored; a null ARQUIVO makes Path.Combine throw.
-                        string className = Path.Combine(caminho, item.ARQUIVO);
+                        // caminho is ignored; a null ARQUIVO has no file, only the row.
+                        string className = item.ARQUIVO == null ? null : Path.Combine(caminho, item.ARQUIVO);
                         // A missing file is skipped so the row can still be deleted.
                         if (File.Exists(className))
                         {

@@ -43,15 +43,14 @@ namespace Business
         }
 
         /// <summary>
-        /// The query filters only on SITUACAO "AB". CodPrefeitura is not part of the query, so
-        /// pending programmes of every city are returned.
+        /// Pending (SITUACAO "AB") programmes of the city CodPrefeitura.
         /// </summary>
         public static List<PREFPROGRAMA> GetPrefProgramaPendente(int CodPrefeitura)
         {
             using (var contexto = new gestaopubEntities())
             {
                 var lsTobj = contexto.PREFPROGRAMA.Where(e =>
-                    e.SITUACAO == "AB").OrderBy(e => e.IDPREFPROGRAMA);
+                    e.CODPREFEITURA == CodPrefeitura && e.SITUACAO == "AB").OrderBy(e => e.IDPREFPROGRAMA);
                 return lsTobj.ToList();
             }
         }
@@ -90,15 +89,14 @@ namespace Business
         }
 
         /// <summary>
-        /// This counts the same "AB" rows that GetPrefProgramaPendente lists, also without
-        /// filtering by CodPrefeitura.
+        /// This counts the same "AB" rows of the city that GetPrefProgramaPendente lists.
         /// </summary>
         public static int GetPrefProgramaPendenteTot(int CodPrefeitura)
         {
             using (var contexto = new gestaopubEntities())
             {
                 var lsTobj = contexto.PREFPROGRAMA.Where(e =>
-                    e.SITUACAO == "AB");
+                    e.CODPREFEITURA == CodPrefeitura && e.SITUACAO == "AB");
                 return lsTobj.Count();
             }
         }

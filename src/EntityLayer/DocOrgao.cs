@@ -25,7 +25,7 @@ namespace EntityLayer
 
         /// <summary>
         /// Each read queries PREFEITURA by code. A positive IDPREFEITURA with no matching row gives
-        /// null before ToString.
+        /// null.
         /// </summary>
         public virtual string DescPrefeitura
         {
@@ -41,7 +41,7 @@ namespace EntityLayer
                         var prefeitura = db.PREFEITURA.
                             Where(e => e.CODPREFEITURA == IDPREFEITURA).Select(e => e.DESCRICAO).FirstOrDefault();
 
-                        retorno = prefeitura.ToString();
+                        retorno = prefeitura?.ToString();
                     }
 
                 }

@@ -19,7 +19,7 @@ namespace EntityLayer
 
 
          /// <summary>
-         /// Each read queries SETORPREF. When no row matches, Setor is null before ToString.
+         /// Each read queries SETORPREF. When no row matches, the description is null.
          /// </summary>
          public virtual string DescSetor
         {
@@ -35,7 +35,7 @@ namespace EntityLayer
                         var Setor = db.SETORPREF.
                             Where(e => e.IDSETORPREF == IDPREFSETOR).Select(e => e.DESCRICAO).FirstOrDefault();
 
-                        retorno = Setor.ToString();
+                        retorno = Setor?.ToString();
                     }
 
                 }

@@ -35,12 +35,11 @@ namespace EntityLayer
         {
             get 
             {
-                // Same pattern as the dispatch destination: null id gives a space, an unknown id
-                // throws.
+                // Same pattern as the dispatch destination: a null or unknown id gives a space.
                 if (this.IDSETORPREF.HasValue)
                 {
                     SETORPREF _SetorPref = SetorPrefBo.GetSetorPref(Convert.ToInt32(this.IDSETORPREF));
-                    return _SetorPref.DESCRICAO;
+                    return _SetorPref == null ? " " : _SetorPref.DESCRICAO;
                 }
                 else
                 {

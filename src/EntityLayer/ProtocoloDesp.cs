@@ -46,9 +46,9 @@ namespace EntityLayer
         {
             get
             {
-                // A null IDPREFCARGO becomes 0 and a missing position makes the next line throw.
+                // A null IDPREFCARGO becomes 0; a missing position gives a single space.
                 ViewPrefCargo _Dirigente = PrefCargoBo.getbyId(Convert.ToInt32(this.IDPREFCARGO));
-                return _Dirigente.NOME;
+                return _Dirigente == null ? " " : _Dirigente.NOME;
             }
             set { ;}           
         }
@@ -56,12 +56,11 @@ namespace EntityLayer
         {
             get
             {
-                // Only the presence of a destination id is checked; an id with no sector row makes
-                // the next line throw.
+                // A null destination id or one with no sector row gives a single space.
                 if (this.IDSETORPREFDEST.HasValue)
                 {
                     SETORPREF _SetorPref = SetorPrefBo.GetSetorPref(Convert.ToInt32(this.IDSETORPREFDEST));
-                    return _SetorPref.DESCRICAO;
+                    return _SetorPref == null ? " " : _SetorPref.DESCRICAO;
                 }
                 else
                 {

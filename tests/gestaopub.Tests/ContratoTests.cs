@@ -248,9 +248,11 @@ namespace gestaopub.Tests
             Assert.Equal("<0..99999999g>.<0000..9999>", EstUndBo.Mascara("U4"));
             Assert.Equal("<0..99999999g>", EstUndBo.Mascara("U5"));
             Assert.Equal("<0..99999999g>", EstUndBo.Mascara("UN"));
+            Assert.Equal("<0..99999999g>", EstUndBo.Mascara("XX"));
             var v = 1234.5678m;
             for (int d = 0; d <= 4; d++) Assert.Equal(v.ToString("n" + d), EstUndBo.MascaraTexto("U" + d, v));
             Assert.Equal(v.ToString("n0"), EstUndBo.MascaraTexto("U5", v));
+            Assert.Equal(v.ToString("n0"), EstUndBo.MascaraTexto("XX", v));
             Assert.Equal(7, EstUndBo.GetAll().Count);
         }
 

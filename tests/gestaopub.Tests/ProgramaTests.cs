@@ -18,20 +18,20 @@ namespace gestaopub.Tests
         }
 
         [Fact]
-        public void Documento_LinksVariablesFoundPastTheFirstCharacter()
+        public void Documento_LinksTheVariablesInItsText()
         {
             var nome = Var("#NOME#", 2); var data = Var("#DATA#", 1); Var("#CPF#", 3);
             var tipo = new DOCTIPO { DESCRICAO = "Oficio" };
             DocTipoBo.Salvar(tipo);
             var doc = new DOCUMENTO { DESCRICAO = "Oficio", TIPO = "OF", IDDOCTIPO = tipo.IDDOCTIPO, TEXTO = "#DATA# Prezado #NOME#" };
             DocumentoBo.Salvar(doc);
-            Assert.Equal(new[] { nome.IDVAR }, DocVarDocBo.GetAllByDoc(doc.IDDOCUMENTO).Select(l => l.IDVAR));
+            Assert.Equal(new[] { nome.IDVAR, data.IDVAR }, DocVarDocBo.GetAllByDoc(doc.IDDOCUMENTO).Select(l => l.IDVAR));
             Assert.Equal("Oficio", DocumentoBo.getDocumento(doc.IDDOCUMENTO).DescTipoDoc);
 
-            doc.TEXTO = "Em #DATA#, sem nome";
+            doc.TEXTO = "#DATA#, sem nome";
             DocumentoBo.Alterar(doc);
             Assert.Equal(new[] { data.IDVAR }, DocVarDocBo.GetAllByDoc(doc.IDDOCUMENTO).Select(l => l.IDVAR));
-            Assert.Equal("Em #DATA#, sem nome", DocumentoBo.getDocumento(doc.IDDOCUMENTO).TEXTO);
+            Assert.Equal("#DATA#, sem nome", DocumentoBo.getDocumento(doc.IDDOCUMENTO).TEXTO);
             DocumentoBo.Excluir(doc);
             Assert.Empty(DocumentoBo.GetAll());
         }
@@ -107,6 +107,7 @@ namespace gestaopub.Tests
             Assert.Equal(2, DocOrgaoBo.GetCountByDoc(1));
             Assert.Equal(1, DocOrgaoBo.GetCountByOrgao(1, pm.CODPREFEITURA));
             Assert.Equal("Campinas", DocOrgaoBo.getDocVarDoc(1, pm.CODPREFEITURA).DescPrefeitura);
+            Assert.Null(DocOrgaoBo.getDocVarDoc(1, 99).DescPrefeitura);
             Assert.Equal(new int?[] { pm.CODPREFEITURA, 99 }, DocOrgaoBo.GetAllByDoc(1).Select(x => x.IDPREFEITURA));
 
             var s = new DOCORGAOSETOR { IDDOCUMENTO = 1, IDDOCORGAO = o.IDDOCORGAO, IDPREFSETOR = setor.IDSETORPREF };
@@ -117,6 +118,8 @@ namespace gestaopub.Tests
             Assert.Equal(0, DocOrgaoSetorBo.GetCountBySetor(1, 999));
             Assert.Equal(2, DocOrgaoSetorBo.GetAllBySetor(setor.IDSETORPREF).Count);
             Assert.Equal("Saude", DocOrgaoSetorBo.getDocById(s.IDDOCORGAOSETOR).DescSetor);
+            SetorPrefBo.Excluir(setor);
+            Assert.Null(DocOrgaoSetorBo.getDocById(s.IDDOCORGAOSETOR).DescSetor);
             Assert.Single(DocOrgaoSetorBo.GetAllByDocOrgao(o.IDDOCORGAO));
             Assert.Single(DocOrgaoSetorBo.GetAllByDoc(1));
             DocOrgaoSetorBo.ExcluirAllByDocOrgao(o.IDDOCORGAO);
@@ -148,8 +151,8 @@ namespace gestaopub.Tests
 
             Assert.Equal(4, PrefProgramaBo.GetAllByEmpresa(1).Count);
             Assert.Equal(4, PrefProgramaBo.GetAllByCODPREFEITURA(1).Count);
-            Assert.Equal(3, PrefProgramaBo.GetPrefProgramaPendente(1).Count);
-            Assert.Equal(3, PrefProgramaBo.GetPrefProgramaPendenteTot(1));
+            Assert.Equal(new[] { p1.IDPREFPROGRAMA, p2.IDPREFPROGRAMA }, PrefProgramaBo.GetPrefProgramaPendente(1).Select(p => p.IDPREFPROGRAMA));
+            Assert.Equal(2, PrefProgramaBo.GetPrefProgramaPendenteTot(1));
             Assert.Equal(new[] { p3.IDPREFPROGRAMA, p2.IDPREFPROGRAMA, p1.IDPREFPROGRAMA }, PrefProgramaBo.GetPrefProgramaByPeriodo(1, jan, dez).Select(p => p.IDPREFPROGRAMA));
 
             PrefPrograma2Bo.Salvar(new PREFPROGRAMA2 { IDPREFPROGRAMA = p1.IDPREFPROGRAMA, DTSITUACAO = jan, DTCADASTRO = jan, TEXTO = "velho", IDPROGRAMASIT = "AB" });
@@ -231,9 +234,10 @@ namespace gestaopub.Tests
             Arq("l1.pdf");
             PrefLicitaAnexoBo.Salvar(an);
             PrefLicitaAnexoBo.Salvar(new PREFLICITAANEXO { IDPREFLICITA = licita.IDPREFLICITA, ARQUIVO = "missing.pdf" });
+            PrefLicitaAnexoBo.Salvar(new PREFLICITAANEXO { IDPREFLICITA = licita.IDPREFLICITA });
             Assert.False(PrefLicitaBo.DeletePrefLicita(licita));
             Assert.NotNull(PrefLicitaBo.getPrefLicita(licita.IDPREFLICITA));
-            Assert.Equal(2, PrefLicitaAnexoBo.recuperaTotalDePaginas(licita.IDPREFLICITA));
+            Assert.Equal(3, PrefLicitaAnexoBo.recuperaTotalDePaginas(licita.IDPREFLICITA));
             PrefLicitaAnexoBo.ExcluirAllByLicita(licita.IDPREFLICITA, dir);
             Assert.False(File.Exists(Path.Combine(dir, "l1.pdf")));
             Assert.Empty(PrefLicitaAnexoBo.GetAllByLicita(licita.IDPREFLICITA));

@@ -186,6 +186,9 @@ namespace gestaopub.Tests
             Assert.Equal(3, ProtocoloDespBo.GetAll().Count);
             ProtocoloDespBo.Excluir(d1);
             Assert.Null(ProtocoloDespBo.getProtocoloDesp(d1.IdDespacho));
+
+            PrefCargoBo.Excluir(resp);
+            Assert.Equal(" ", ProtocoloDespBo.getProtocoloDesp(d3.IdDespacho).DescDirigente);
         }
 
         [Fact]

@@ -326,8 +326,10 @@ namespace gestaopub.Tests
             Assert.Equal("oi", ChatMessageBo.getbyId(m.IDMESSAGE).MENSAGEM);
             ChatMessageBo.Excluir(m);
             Assert.Equal(2, ChatMessageBo.GetAll().Count);
+            Assert.Null(ChatMessageBo.getbyId(m.IDMESSAGE));
             ChatUsersBo.Excluir(ChatUsersBo.getbyId(5));
             Assert.Empty(ChatUsersBo.GetAll());
+            Assert.Null(ChatUsersBo.getbyId(5));
         }
 
         [Fact]

@@ -57,10 +57,7 @@ namespace Business
         public static List<ChatMessage> GetAll()
         {
             var dao = new ClasseBaseDao<ChatMessage>();
-            List<ChatMessage> ls;
-            ls = dao.GetAll();
-
-            return ls;
+            return dao.GetAll();
         }
         public static void Alterar(ChatMessage objChatMessage)
         {

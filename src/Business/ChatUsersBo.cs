@@ -30,10 +30,7 @@ namespace Business
         public static List<ChatUsers> GetAll()
         {
             var dao = new ClasseBaseDao<ChatUsers>();
-            List<ChatUsers> ls;
-            ls = dao.GetAll();
-
-            return ls;
+            return dao.GetAll();
         }
         public static void Alterar(ChatUsers objChatUsers)
         {

@@ -33,10 +33,7 @@ namespace Business
         public static List<CIDADE> GetAll()
         {
             var dao = new ClasseBaseDao<CIDADE>();
-            List<CIDADE> ls;
-            ls = dao.GetAll();
-
-            return ls;
+            return dao.GetAll();
         }
         /// <summary>
         /// The company id parameter is not used in the query, so every city is returned, sorted by

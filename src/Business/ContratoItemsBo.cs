@@ -45,10 +45,7 @@ namespace Business
         public static List<ContratoItems> GetAll()
         {
             var dao = new ClasseBaseDao<ContratoItems>();
-            List<ContratoItems> ls;
-            ls = dao.GetAll();
-
-            return ls;
+            return dao.GetAll();
         }
         public static List<ContratoItems> GetAllByContrato(int IdContrato)
         {

@@ -64,7 +64,7 @@ namespace Business
 
                 var query = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto select e).Count();
 
-                return Convert.ToInt32(query);
+                return query;
             }
         }
 
@@ -78,7 +78,7 @@ namespace Business
 
                 var query = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto && e.IDPREFEITURA == CodPrefeitura select e).Count();
 
-                return Convert.ToInt32(query);
+                return query;
             }
         }
 

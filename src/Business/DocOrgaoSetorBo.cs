@@ -64,7 +64,7 @@ namespace Business
 
                var query = (from e in ctx.DOCORGAOSETOR where e.IDDOCUMENTO == IdDoc select e).Count();
 
-                return Convert.ToInt32(query);
+                return query;
             }
         }
 
@@ -79,7 +79,7 @@ namespace Business
 
                 var query = (from e in ctx.DOCORGAOSETOR where e.IDPREFSETOR == IdSetor && e.IDDOCUMENTO == IdDoc select e).Count();
 
-                return Convert.ToInt32(query);
+                return query;
             }
         }
 

@@ -44,8 +44,8 @@ namespace Business
                                   where e.IdProtocolo == IdProtocolo
                                   select e.IdDoc).Count();
 
-                return Convert.ToInt32(totPaginas);
-            };
+                return totPaginas;
+            }
 
         }
 
@@ -92,7 +92,7 @@ namespace Business
                                orderby e.IdDoc
                                select e.IdDoc).Count();
 
-                return Convert.ToInt32(retorno);
+                return retorno;
             }
         }
 

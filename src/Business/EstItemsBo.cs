@@ -49,7 +49,7 @@ namespace Business
                            where e.IdGrupo == wIdGrupo
                            orderby e.Descricao
                            select e;
-                return subs.ToList(); ;
+                return subs.ToList();
             }
         }
 
@@ -66,7 +66,7 @@ namespace Business
                             && (IdGrupo == 0 || e.IdGrupo == IdGrupo)
                             orderby e.Descricao
                             select e;
-                return siste.ToList(); ;
+                return siste.ToList();
             }
         }
 

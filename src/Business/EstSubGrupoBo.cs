@@ -51,7 +51,7 @@ namespace Business
                            where e.IdGrupo == wIdGrupo
                            orderby e.Descricao
                            select e;
-                return subs.ToList(); ;
+                return subs.ToList();
             }
         }
 

@@ -11,16 +11,14 @@ namespace Business
     {
         public static INTERESSADO getbyId(int IdInteressado)
         {
-            INTERESSADO wresult;
+            INTERESSADO winteressado;
             using (gestaopubEntities context = new gestaopubEntities())
             {
-                INTERESSADO winteressado = context.INTERESSADO.Where(e => e.CODINTERESSADO == IdInteressado).FirstOrDefault();
+                winteressado = context.INTERESSADO.Where(e => e.CODINTERESSADO == IdInteressado).FirstOrDefault();
                 if (winteressado != null)
                     context.Entry(winteressado).State = EntityState.Detached;
-
-                wresult = winteressado;
             }
-            return wresult;
+            return winteressado;
 
         }
 

@@ -105,9 +105,7 @@ namespace Business
             // each department is kept.
             lstPrefCargo = lstPrefCargo.OrderBy(p => p.IDSETORPREF).ToList();
 
-            var lstCargos = lstPrefCargo.ToList();
-
-            return lstCargos;
+            return lstPrefCargo;
         }
 
         public static List<ViewPrefCargo> GetAllBySetor(int wIdEmpresa, int wIdSetorPref)

@@ -38,7 +38,7 @@ namespace Business
             {
                 var query = (from e in ctx.PREFLICITAANEXO where e.IDPREFLICITA == IDPREFLICITA select e.IDPREFLICITA).Count();
 
-                return Convert.ToInt32(query);
+                return query;
             }
         }
 

@@ -34,7 +34,7 @@ namespace Business
                 // Counts the attachments of one program, so it returns 0 when the program has
                 // none.
                 var totalPaginas = c.PREFPROGRAMAANEXO.Where(e => e.IDPREFPROGRAMA == IDPREFPROGRAMA).Select(e => e.IDPREFPROGRAMA).Count();
-                return Convert.ToInt32(totalPaginas);
+                return totalPaginas;
             }
         }
 

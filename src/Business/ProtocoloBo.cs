@@ -217,17 +217,15 @@ namespace Business
             // existing id.
             Protocolo prot = ProtocoloBo.getProtocolo(CodProtocolo);
             INTERESSADO interes = InteressadoBo.getbyId(prot.CODINTERESSADO);
-            PREFEITURA pref = PrefeituraBo.getPrefeitura(prot.CODPREFEITURA);
             // The cast to int throws InvalidOperationException when IDPREFCARGO is null, so a
             // protocol needs a responsible position before this summary can be built.
             ViewPrefCargo CargoResponsavel = PrefCargoBo.getbyId((int)prot.IDPREFCARGO);
-            Docs_Anexados docs = new Docs_Anexados();
             List<Docs_Anexados> tot = DocsAnexadosBo.GetAllByProtocolo(CodProtocolo);
             String htmlDoc = "";
             // Free-text fields are HTML-encoded before they are concatenated. The number and the
             // dd/MM/yyyy date need no encoding because they are produced here.
             htmlDoc += "<p align=\'left\'>" +
-                        "Processo Nº: " + Convert.ToString(prot.CodProtocolo) + "</p>" +
+                        "Processo Nº: " + prot.CodProtocolo + "</p>" +
                         "<p align=\'left\'>Data da Abertura: " + String.Format("{0:dd/MM/yyyy}", prot.DtEmissao) + "</p>" +
                         "<p align=\'left\'>Interessado: <u>" + WebUtility.HtmlEncode(interes.DESCRICAO) + "</u></p>" +
                         "<br/><p align=\'left\'>Assunto:</p>" +

@@ -166,7 +166,7 @@ namespace Business
 
             // DEST_TRATAMENTO appears twice: once before the addressee's name and again as the
             // salutation line.
-            string html = "<p align='right'>" + wdata + "</p><br /><br /><p align='left'>Processo No. " + WebUtility.HtmlEncode(Convert.ToString(prot.CodProtocolo))
+            string html = "<p align='right'>" + wdata + "</p><br /><br /><p align='left'>Processo No. " + WebUtility.HtmlEncode(prot.CodProtocolo)
                 + "</p><br /><p align='left'>A(o)</p><p align='left'>" + WebUtility.HtmlEncode(objProtocoloDesp.DescSetorDest) + "<br />" + WebUtility.HtmlEncode(objProtocoloDesp.DEST_TRATAMENTO) + " "
                 + WebUtility.HtmlEncode(objProtocoloDesp.DEST_NOME) + "</p>" + WebUtility.HtmlEncode(objProtocoloDesp.DEST_CARGO) +"<br />" + "<p align='right'>&nbsp;</p><p align='left'>" + WebUtility.HtmlEncode(objProtocoloDesp.DEST_TRATAMENTO) + ",</p><p align='justify'>" + WebUtility.HtmlEncode(objProtocoloDesp.Despacho) + "</p>" +
                 "<p align='left'>&nbsp;</p><p align='left'>&nbsp;</p><p style='text-align:center'>" +

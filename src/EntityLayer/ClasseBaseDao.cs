@@ -142,9 +142,8 @@ namespace EntityLayer
         {
             using (context)
             {
-                gestaopubEntities context2 = context;
-                context2.Set<T>().Add(entidade);
-                context2.SaveChanges();
+                context.Set<T>().Add(entidade);
+                context.SaveChanges();
             }
         }
 

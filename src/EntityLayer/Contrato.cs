@@ -40,8 +40,7 @@ namespace EntityLayer
         {
             get
             {
-                string NomeForn = FORNECEDOR.NOME;
-                return NomeForn;                
+                return FORNECEDOR.NOME;
             }
             set
             { }
@@ -64,7 +63,7 @@ namespace EntityLayer
                     var retorno = db.ContratoItems.Where(ci => ci.IdContrato == IdContrato).Select(ci => ci.PrcUnit * ci.Qtde).Sum();
                     ValorTotal = Convert.ToDecimal(retorno);
                 }
-                return Convert.ToDecimal(ValorTotal);
+                return ValorTotal;
             }
             set
             {

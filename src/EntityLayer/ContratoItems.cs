@@ -41,7 +41,6 @@ namespace EntityLayer
              get
             {
                  decimal QtdeAtd = 0;
-                 decimal retorno;
 
                  if (IdContrato>0)
                  {
@@ -54,8 +53,7 @@ namespace EntityLayer
                           )
                           .Where(h => h.of.IdContrato == IdContrato && h.of2.CodItem == CodItem && h.of.Situacao == "AT")
                           .Select(p => new {p.of2.QtdeAut });
-                         retorno = (decimal)ordens.ToList().Sum(c => c.QtdeAut);
-                         QtdeAtd = retorno;
+                         QtdeAtd = (decimal)ordens.ToList().Sum(c => c.QtdeAut);
                      }
                  }
                  return QtdeAtd;

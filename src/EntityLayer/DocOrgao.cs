@@ -41,7 +41,7 @@ namespace EntityLayer
                         var prefeitura = db.PREFEITURA.
                             Where(e => e.CODPREFEITURA == IDPREFEITURA).Select(e => e.DESCRICAO).FirstOrDefault();
 
-                        retorno = prefeitura?.ToString();
+                        retorno = prefeitura;
                     }
 
                 }

@@ -35,7 +35,7 @@ namespace EntityLayer
                         var Setor = db.SETORPREF.
                             Where(e => e.IDSETORPREF == IDPREFSETOR).Select(e => e.DESCRICAO).FirstOrDefault();
 
-                        retorno = Setor?.ToString();
+                        retorno = Setor;
                     }
 
                 }

@@ -53,9 +53,7 @@ namespace EntityLayer
                 {
                     using (var context = new gestaopubEntities())
                     {
-                        var query = context.EstGrupo.Where(e => e.IdGrupo == IdGrupo).Select(e => e.Descricao).FirstOrDefault();
-
-                        convert = query;
+                        convert = context.EstGrupo.Where(e => e.IdGrupo == IdGrupo).Select(e => e.Descricao).FirstOrDefault();
                     }
                 }
 
@@ -80,8 +78,7 @@ namespace EntityLayer
                 {
                     using (var context = new gestaopubEntities())
                     {
-                        var query = context.EstSubGrupo.Where(e => e.CodGrupo == CodGrupo).Select(e => e.Descricao).FirstOrDefault();
-                        convert = query;
+                        convert = context.EstSubGrupo.Where(e => e.CodGrupo == CodGrupo).Select(e => e.Descricao).FirstOrDefault();
                     }
                 }
 

@@ -38,7 +38,7 @@ namespace EntityLayer
                                 .Select(e => e.Descricao)
                                 .FirstOrDefault();
                         // A missing item and an item with a null description both give null.
-                        Descricao = desc != null ? desc.ToString() : null;
+                        Descricao = desc;
                     }
                 }
                 return Descricao;

@@ -44,7 +44,7 @@ namespace EntityLayer
                                 .Where(e => (e.CodItem == this.CodItem))
                                 .Select(e => e.Descricao)
                                 .FirstOrDefault();
-                        Descricao = desc != null ? desc.ToString() : null;
+                        Descricao = desc;
                     }
                 }                
                 return Descricao;
@@ -73,7 +73,7 @@ namespace EntityLayer
                                     .Where(e => (e.CodItem == this.CodItem))
                                     .Select(e => e.Complemento)
                                     .FirstOrDefault();
-                            Descricao = desc != null ? desc.ToString() : null;
+                            Descricao = desc;
                         }
                     }
                     else

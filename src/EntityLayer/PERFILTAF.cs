@@ -43,8 +43,7 @@ namespace EntityLayer
                 {
                     using (gestaopubEntities dbContext = new gestaopubEntities())
                     {
-                        string Desc = dbContext.TAREFAS.Where(e => e.IDTAREFA == this.IDTAREFA).Select(e => e.DESCRICAO).FirstOrDefault();
-                        DESCRICAO = Desc;
+                        DESCRICAO = dbContext.TAREFAS.Where(e => e.IDTAREFA == this.IDTAREFA).Select(e => e.DESCRICAO).FirstOrDefault();
                     }
                 }
                 return DESCRICAO;

@@ -31,7 +31,7 @@ namespace EntityLayer
                 // Codes of zero or below skip the lookup and leave the description null.
                 if (this.CODCARGO > 0)
                 {
-                    CARGO _Cargo = CargoBo.getbyId(Convert.ToInt32(this.CODCARGO));
+                    CARGO _Cargo = CargoBo.getbyId(this.CODCARGO);
 
                     _Ret = _Cargo.DESCRICAO;
                 }
@@ -48,7 +48,7 @@ namespace EntityLayer
                 // DescSetor.
                 if (this.CODSETOR > 0)
                 {
-                    SETOR _Setor = SetorBo.GetSetor(Convert.ToInt32(this.CODSETOR));
+                    SETOR _Setor = SetorBo.GetSetor(this.CODSETOR);
 
                     _Ret = _Setor.DESCRICAO;
                 }

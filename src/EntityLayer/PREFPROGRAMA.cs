@@ -11,9 +11,8 @@ namespace EntityLayer
         {
             get
             {
-                // IDORGAOFED is already an int, so the conversion changes nothing; a missing
-                // agency would make the next line throw.
-                ORGAOFEDERAL _OrgaoFederal=OrgaoFederalBo.getbyId(Convert.ToInt32(this.IDORGAOFED));
+                // A missing agency would make the next line throw.
+                ORGAOFEDERAL _OrgaoFederal=OrgaoFederalBo.getbyId(this.IDORGAOFED);
 
 
                 return _OrgaoFederal.DESCRICAO;
@@ -66,9 +65,9 @@ namespace EntityLayer
                     // exists.
                     var dr = BD.PREFPROGRAMA2.Where(e => e.IDPREFPROGRAMA == this.IDPREFPROGRAMA).OrderByDescending(e=> e.DTCADASTRO).Select(e => e.TEXTO).FirstOrDefault();
 
-                    // With no matching row FirstOrDefault yields null, and Convert.ToString of a
-                    // null string returns null, so the property is null rather than empty.
-                    _find = Convert.ToString(dr);
+                    // With no matching row FirstOrDefault yields null, so the property is null
+                    // rather than empty.
+                    _find = dr;
                 }
 
                 return _find;

@@ -37,7 +37,7 @@ namespace EntityLayer
                                 .Where(e => (e.IDPREFPROGRAMA == this.IDPREFPROGRAMA))
                                 .Select(e => e.NUMCONVENIO)
                                 .FirstOrDefault();
-                    Numero = num != null ? num.ToString() : null;
+                    Numero = num;
                 }
                 return Numero;
             }
@@ -58,7 +58,7 @@ namespace EntityLayer
                                 .Where(e => (e.IDPREFPROGRAMA == this.IDPREFPROGRAMA))
                                 .Select(e => e.NUMCTREPASSE)
                                 .FirstOrDefault();
-                    Numero = num != null ? num.ToString() : null;
+                    Numero = num;
                 }
                 return Numero;
             }

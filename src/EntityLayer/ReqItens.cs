@@ -20,7 +20,7 @@ namespace EntityLayer
                 {
                     // Each read calls the business layer. Reading these properties over a list
                     // costs one lookup per item per property.
-                    Items it = Business.ItemsBo.getItems((int)this.IdProduto);
+                    Items it = Business.ItemsBo.getItems(this.IdProduto);
                     Text = it.Descricao;
                 }
                 return Text;
@@ -39,7 +39,7 @@ namespace EntityLayer
                     // back to the product, so an empty string is kept.
                     if (this.Complemento == null )
                     {
-                        Items it = Business.ItemsBo.getItems((int)this.IdProduto);
+                        Items it = Business.ItemsBo.getItems(this.IdProduto);
                         Text = it.Complemento;
                     }
                     else
@@ -60,7 +60,7 @@ namespace EntityLayer
                 string Text = null;
                 if (this.IdProduto != null)
                 {
-                    Items it = Business.ItemsBo.getItems((int)this.IdProduto);
+                    Items it = Business.ItemsBo.getItems(this.IdProduto);
                     Text = it.CodUnd;
                 }
                 return Text;

@@ -34,14 +34,12 @@ namespace EntityLayer
         {
             get
             {
-                System.Nullable<decimal> qtde = this.Qtde;
                 // Returns the smaller of Qtde and the pending amount. Qtde 10, saldo 4 gives
                 // pending 6, so 6; the branch only fires when pending exceeds Qtde, which needs a
                 // negative saldo.
-                if(this.QtdePendente > (qtde.HasValue ? qtde.GetValueOrDefault() : 0) & qtde.HasValue)
+                if(this.QtdePendente > this.Qtde)
                 {
-                    qtde = this.Qtde;
-                    return qtde.Value;
+                    return this.Qtde.Value;
                 }
                 return this.QtdePendente;
             }

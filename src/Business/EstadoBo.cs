@@ -13,11 +13,8 @@ namespace Business
     {
         public static void Alterar(ESTADO objESTADO)
         {
-            using (gestaopubEntities contexto = new gestaopubEntities())
-            {
-                ClasseBaseDao<ESTADO> objClasseBaseDao = new ClasseBaseDao<ESTADO>();
-                objClasseBaseDao.Atualizar(objESTADO);
-            }
+            ClasseBaseDao<ESTADO> objClasseBaseDao = new ClasseBaseDao<ESTADO>();
+            objClasseBaseDao.Atualizar(objESTADO);
         }
 
         /// <summary>

@@ -128,20 +128,14 @@ namespace Business
         /// </summary>
         public static void ExcluirByPerfil(int wIDPerfil)
         {
-            // The context d is opened but never used; every step opens its own.
-            using (gestaopubEntities d = new gestaopubEntities())
+            List<ViewPefilTaf> wLista = GetAllByPerfil(wIDPerfil);
+
+            foreach (var o in wLista)
             {
-                 List<ViewPefilTaf> wLista = GetAllByPerfil(wIDPerfil);
-
-                foreach (var o in wLista)
-                {
-                    // The view row is turned back into a PERFILTAF because Excluir works on the
-                    // table entity.
-                    PERFILTAF p = GetByID(o.IDPERFILTAF);
-                    Excluir(p);
-                }
-
-
+                // The view row is turned back into a PERFILTAF because Excluir works on the
+                // table entity.
+                PERFILTAF p = GetByID(o.IDPERFILTAF);
+                Excluir(p);
             }
         }
 

@@ -49,12 +49,8 @@ namespace Business
         }
         public static void Salvar(PREFFOLHA objPrefFolha)
         {
-            // This context is never used; the insert goes through ClasseBaseDao.
-            using (var c = new gestaopubEntities())
-            {
-                var db = new ClasseBaseDao<PREFFOLHA>();
-                db.Inserir(objPrefFolha);
-            }
+            var db = new ClasseBaseDao<PREFFOLHA>();
+            db.Inserir(objPrefFolha);
         }
 
         public static void Excluir(PREFFOLHA objPrefFolha)

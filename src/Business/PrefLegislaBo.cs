@@ -49,12 +49,8 @@ namespace Business
         }
         public static void Salvar(PREFLEGISLA objPREFLEGISLA)
         {
-            // This context is never used; the insert goes through ClasseBaseDao.
-            using (var c = new gestaopubEntities())
-            {
-                var db = new ClasseBaseDao<PREFLEGISLA>();
-                db.Inserir(objPREFLEGISLA);
-            }
+            var db = new ClasseBaseDao<PREFLEGISLA>();
+            db.Inserir(objPREFLEGISLA);
         }
 
         public static void Excluir(PREFLEGISLA objPREFLEGISLA)

@@ -60,11 +60,8 @@ namespace Business
         }
         public static void Salvar(PREFLICITA objPrefLicita)
         {
-            using (var contexto = new gestaopubEntities())
-            {
-                ClasseBaseDao<PREFLICITA> _classeBaseDao = new ClasseBaseDao<PREFLICITA>();
-                _classeBaseDao.Inserir(objPrefLicita);
-            }
+            ClasseBaseDao<PREFLICITA> _classeBaseDao = new ClasseBaseDao<PREFLICITA>();
+            _classeBaseDao.Inserir(objPrefLicita);
 
         }
 

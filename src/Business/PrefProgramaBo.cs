@@ -103,11 +103,8 @@ namespace Business
 
         public static void Salvar(PREFPROGRAMA objPrefPrograma)
         {
-            using (var contexto = new gestaopubEntities())
-            {
-                ClasseBaseDao<PREFPROGRAMA> _classeBaseDao = new ClasseBaseDao<PREFPROGRAMA>();
-                _classeBaseDao.Inserir(objPrefPrograma);
-            }
+            ClasseBaseDao<PREFPROGRAMA> _classeBaseDao = new ClasseBaseDao<PREFPROGRAMA>();
+            _classeBaseDao.Inserir(objPrefPrograma);
 
         }
 

@@ -177,12 +177,9 @@ namespace Business
         }
         public static void Salvar(Protocolo objProtocolo)
         {
-            using (gestaopubEntities context = new gestaopubEntities())
-            {
-                ClasseBaseDao<Protocolo> objBaseDao = new ClasseBaseDao<Protocolo>();
+            ClasseBaseDao<Protocolo> objBaseDao = new ClasseBaseDao<Protocolo>();
 
-                objBaseDao.Inserir(objProtocolo);
-            }
+            objBaseDao.Inserir(objProtocolo);
         }
         public static void Excluir(Protocolo objProtocolo)
         {

@@ -16,13 +16,13 @@ namespace Business
         /// </summary>
         public static ComInterna2 getComInterna2(int IdComInterna2)
         {
-            ComInterna2 ObjCargo;
+            ComInterna2 objComInterna2;
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                ObjCargo = ctx.ComInterna2.Where(e => e.IdComInterna2 == IdComInterna2).FirstOrDefault();
+                objComInterna2 = ctx.ComInterna2.Where(e => e.IdComInterna2 == IdComInterna2).FirstOrDefault();
 
             }
-            return ObjCargo;
+            return objComInterna2;
         }
 
         /// <summary>
@@ -31,13 +31,13 @@ namespace Business
         /// </summary>
         public static ComInterna2 getByDirigente(int IdComInterna, int CodDirigente)
         {
-            ComInterna2 ObjCargo;
+            ComInterna2 objComInterna2;
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                ObjCargo = ctx.ComInterna2.Where(e => e.IdComInterna == IdComInterna && e.IDPREFCARGO == CodDirigente).FirstOrDefault();
+                objComInterna2 = ctx.ComInterna2.Where(e => e.IdComInterna == IdComInterna && e.IDPREFCARGO == CodDirigente).FirstOrDefault();
 
             }
-            return ObjCargo;
+            return objComInterna2;
         }
 
         public static void Alterar(ComInterna2 objComInterna2)
@@ -90,11 +90,11 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                List<ComInterna2> listChamados = ctx.ComInterna2.Where(e => e.IdComInterna == idComInterna).ToList();
+                List<ComInterna2> listDestinatarios = ctx.ComInterna2.Where(e => e.IdComInterna == idComInterna).ToList();
                 // An empty list simply does nothing.
-                if (listChamados.Count > 0)
+                if (listDestinatarios.Count > 0)
                 {
-                    foreach (ComInterna2 item in listChamados)
+                    foreach (ComInterna2 item in listDestinatarios)
                     {
                         ClasseBaseDao<ComInterna2> cmDao = new ClasseBaseDao<ComInterna2>();
                         cmDao.Excluir(item);

@@ -102,10 +102,10 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                List<DOCORGAO> listChamados = ctx.DOCORGAO.Where(e => e.IDDOCUMENTO == IdDoc).ToList();
-                if (listChamados.Count > 0)
+                List<DOCORGAO> listOrgaos = ctx.DOCORGAO.Where(e => e.IDDOCUMENTO == IdDoc).ToList();
+                if (listOrgaos.Count > 0)
                 {
-                    foreach (DOCORGAO item in listChamados)
+                    foreach (DOCORGAO item in listOrgaos)
                     {
                         ClasseBaseDao<DOCORGAO> cmDao = new ClasseBaseDao<DOCORGAO>();
                         cmDao.Excluir(item);

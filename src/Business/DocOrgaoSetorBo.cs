@@ -117,10 +117,10 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                List<DOCORGAOSETOR> listChamados = ctx.DOCORGAOSETOR.Where(e => e.IDDOCUMENTO == IdDoc).ToList();
-                if (listChamados.Count > 0)
+                List<DOCORGAOSETOR> listSetores = ctx.DOCORGAOSETOR.Where(e => e.IDDOCUMENTO == IdDoc).ToList();
+                if (listSetores.Count > 0)
                 {
-                    foreach (DOCORGAOSETOR item in listChamados)
+                    foreach (DOCORGAOSETOR item in listSetores)
                     {
                         ClasseBaseDao<DOCORGAOSETOR> cmDao = new ClasseBaseDao<DOCORGAOSETOR>();
                         cmDao.Excluir(item);
@@ -137,10 +137,10 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                List<DOCORGAOSETOR> listChamados = ctx.DOCORGAOSETOR.Where(e => e.IDDOCORGAO == IdDocOrgao).ToList();
-                if (listChamados.Count > 0)
+                List<DOCORGAOSETOR> listSetores = ctx.DOCORGAOSETOR.Where(e => e.IDDOCORGAO == IdDocOrgao).ToList();
+                if (listSetores.Count > 0)
                 {
-                    foreach (DOCORGAOSETOR item in listChamados)
+                    foreach (DOCORGAOSETOR item in listSetores)
                     {
                         ClasseBaseDao<DOCORGAOSETOR> cmDao = new ClasseBaseDao<DOCORGAOSETOR>();
                         cmDao.Excluir(item,ctx);

@@ -102,10 +102,10 @@ namespace Business
         public static String ProcessaTexto(int wIdDoc, DataTable dtCampos) 
         {
             //Recupera o texto do documento
-            DOCUMENTO docBo = DocumentoBo.getDocumento(wIdDoc);
+            DOCUMENTO doc = DocumentoBo.getDocumento(wIdDoc);
 
             //Inicializa o texto do documento na variável TextoOriginal
-            String TextoOriginal = docBo.TEXTO;
+            String TextoOriginal = doc.TEXTO;
             // Only used as a holder; the result is always TextoOriginal after the loop.
             String newText = "";
 

@@ -19,10 +19,10 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var tar = (from e in ctx.DOCUMENTO
-                           where e.IDDOCUMENTO == IdDocumento
-                           select e).FirstOrDefault();
-                return tar;
+                var registro = (from e in ctx.DOCUMENTO
+                                where e.IDDOCUMENTO == IdDocumento
+                                select e).FirstOrDefault();
+                return registro;
 
 
             }

@@ -144,10 +144,10 @@ namespace Business
                 
                 if (consulta.Count > 0)
                 {
-                    foreach (var itens in consulta)
+                    foreach (var item in consulta)
                     {
                         ClasseBaseDao<EstCotacaoForn> objClasseBaseDao = new ClasseBaseDao<EstCotacaoForn>();
-                        objClasseBaseDao.Excluir(itens,contexto);
+                        objClasseBaseDao.Excluir(item,contexto);
                     }
                 }
             }

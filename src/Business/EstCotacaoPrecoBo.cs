@@ -96,11 +96,11 @@ namespace Business
 
                 if (itens.Count > 0)
                 {
-                    foreach (EstCotacaoPreco iten in itens)
+                    foreach (EstCotacaoPreco item in itens)
                     {
                         ClasseBaseDao<EstCotacaoPreco> objEstCotacaoPrecoDao = new ClasseBaseDao<EstCotacaoPreco>();
 
-                        objEstCotacaoPrecoDao.Excluir(iten, db);
+                        objEstCotacaoPrecoDao.Excluir(item, db);
                     }
                 }
             }

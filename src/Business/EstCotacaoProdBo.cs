@@ -77,10 +77,10 @@ namespace Business
 
                 if (consulta.Count > 0)
                 {
-                    foreach (var itens in consulta)
+                    foreach (var item in consulta)
                     {
                         ClasseBaseDao<EstCotacaoProd> objClasseBaseDao = new ClasseBaseDao<EstCotacaoProd>();
-                        objClasseBaseDao.Excluir(itens, contexto);
+                        objClasseBaseDao.Excluir(item, contexto);
                     }
                 }
             }

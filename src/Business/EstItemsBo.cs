@@ -18,10 +18,10 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var tar = (from e in ctx.Items
-                           where e.CodItem == CodItem
-                           select e).FirstOrDefault();
-                return tar;
+                var registro = (from e in ctx.Items
+                                where e.CodItem == CodItem
+                                select e).FirstOrDefault();
+                return registro;
             }
 
         }
@@ -45,11 +45,11 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var subs = from e in ctx.ViewItems
-                           where e.IdGrupo == wIdGrupo
-                           orderby e.Descricao
-                           select e;
-                return subs.ToList();
+                var itens = from e in ctx.ViewItems
+                            where e.IdGrupo == wIdGrupo
+                            orderby e.Descricao
+                            select e;
+                return itens.ToList();
             }
         }
 
@@ -61,12 +61,12 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var siste = from e in ctx.ViewItems
+                var itens = from e in ctx.ViewItems
                             where (e.Descricao.Contains(descricao) || descricao == null)
                             && (IdGrupo == 0 || e.IdGrupo == IdGrupo)
                             orderby e.Descricao
                             select e;
-                return siste.ToList();
+                return itens.ToList();
             }
         }
 

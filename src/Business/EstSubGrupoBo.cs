@@ -17,10 +17,10 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var tar = (from e in ctx.EstSubGrupo
-                           where e.CodGrupo == CodGrupo
-                           select e).FirstOrDefault();
-                return tar;
+                var registro = (from e in ctx.EstSubGrupo
+                                where e.CodGrupo == CodGrupo
+                                select e).FirstOrDefault();
+                return registro;
             }
 
         }

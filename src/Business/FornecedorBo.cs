@@ -90,17 +90,17 @@ namespace Business
         /// </summary>
         public static void Salvar(FORNECEDOR objFORNECEDOR)
         {
-            gestaopubEntities xPKMax;
+            gestaopubEntities d;
 
-            System.Nullable<int> myInt = 0;
+            System.Nullable<int> novoCodigo = 0;
 
-            using (xPKMax = new gestaopubEntities())
+            using (d = new gestaopubEntities())
             {
                 // Max over the GetId result; Convert.ToInt32 turns a null maximum into 0.
-                myInt = (from t in xPKMax.GetId(objFORNECEDOR.IDEMPRESA, "FORNECEDOR", 1) select t).Max();
+                novoCodigo = (from t in d.GetId(objFORNECEDOR.IDEMPRESA, "FORNECEDOR", 1) select t).Max();
             }
 
-            objFORNECEDOR.CODFORN = System.Convert.ToInt32(myInt);
+            objFORNECEDOR.CODFORN = System.Convert.ToInt32(novoCodigo);
             ClasseBaseDao<FORNECEDOR> f = new ClasseBaseDao<FORNECEDOR>();
             f.Inserir(objFORNECEDOR);
         }

@@ -49,16 +49,16 @@ namespace Business
         /// </summary>
         public static void Salvar(OrdemForn objOrdemForn)
         {
-            Int32? totalOF = 0;
+            Int32? novoID = 0;
 
             using (var c = new gestaopubEntities())
             {
                 // Max on an empty result would throw, and a null result would make .Value below
                 // throw, so the insert never runs without a number.
-                totalOF = c.GetId(objOrdemForn.CodPrefeitura, "OrdemForn", 1).Max();
+                novoID = c.GetId(objOrdemForn.CodPrefeitura, "OrdemForn", 1).Max();
             }
 
-            objOrdemForn.CodOrdemForn = totalOF.Value;
+            objOrdemForn.CodOrdemForn = novoID.Value;
 
             var bo = new ClasseBaseDao<OrdemForn>();
 

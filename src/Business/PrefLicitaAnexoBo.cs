@@ -14,13 +14,13 @@ namespace Business
     {
         public static PREFLICITAANEXO getById(int IdAnexo)
         {
-            PREFLICITAANEXO objCM;
+            PREFLICITAANEXO objAnexo;
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                objCM = ctx.PREFLICITAANEXO.Where(e => e.IDLICITAANEXO == IdAnexo).FirstOrDefault();
+                objAnexo = ctx.PREFLICITAANEXO.Where(e => e.IDLICITAANEXO == IdAnexo).FirstOrDefault();
 
             }
-            return objCM;
+            return objAnexo;
         }
 
         public static void Alterar(PREFLICITAANEXO objDocAnexados)
@@ -87,18 +87,18 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                List<PREFLICITAANEXO> listChamados = ctx.PREFLICITAANEXO.Where(e => e.IDPREFLICITA == IDPREFLICITA).ToList();
-                if (listChamados.Count > 0)
+                List<PREFLICITAANEXO> listAnexos = ctx.PREFLICITAANEXO.Where(e => e.IDPREFLICITA == IDPREFLICITA).ToList();
+                if (listAnexos.Count > 0)
                 {
-                    foreach (PREFLICITAANEXO item in listChamados)
+                    foreach (PREFLICITAANEXO item in listAnexos)
                     {
                         // When ARQUIVO is an absolute path, Path.Combine returns it unchanged and
                         // caminho is ignored; a null ARQUIVO has no file, only the row.
-                        string className = item.ARQUIVO == null ? null : Path.Combine(caminho, item.ARQUIVO);
+                        string arquivo = item.ARQUIVO == null ? null : Path.Combine(caminho, item.ARQUIVO);
                         // A missing file is skipped so the row can still be deleted.
-                        if (File.Exists(className))
+                        if (File.Exists(arquivo))
                         {
-                            File.Delete(className);
+                            File.Delete(arquivo);
                         }
                         ClasseBaseDao<PREFLICITAANEXO> cmDao = new ClasseBaseDao<PREFLICITAANEXO>();
                         cmDao.Excluir(item, ctx);

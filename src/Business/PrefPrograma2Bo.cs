@@ -66,10 +66,10 @@ namespace Business
                 List<PREFPROGRAMA2> ls = contexto.PREFPROGRAMA2.Where(e => e.IDPREFPROGRAMA.Equals(idPrograma)).ToList();
                 if (ls.Count > 0)
                 {
-                    foreach (PREFPROGRAMA2 protc2 in ls)
+                    foreach (PREFPROGRAMA2 acompanhamento in ls)
                     {
                         var _classeBaseDao = new ClasseBaseDao<PREFPROGRAMA2>();
-                        _classeBaseDao.Excluir(protc2, contexto);
+                        _classeBaseDao.Excluir(acompanhamento, contexto);
                     }
                 }
             }

@@ -87,16 +87,16 @@ namespace Business
         {
             using (gestaopubEntities context = new gestaopubEntities())
             {
-                var hdocanexados = (from e in context.ProtocAlerta
-                                    where e.IdDespacho == idDespacho
-                                    select e).ToList();
+                var alertas = (from e in context.ProtocAlerta
+                               where e.IdDespacho == idDespacho
+                               select e).ToList();
 
                 // An empty dispatch does nothing.
-                if (hdocanexados.Count > 0)
+                if (alertas.Count > 0)
                 {
-                    foreach (var tmp in hdocanexados)
+                    foreach (var alerta in alertas)
                     {
-                        new ClasseBaseDao<ProtocAlerta>().Excluir(tmp);
+                        new ClasseBaseDao<ProtocAlerta>().Excluir(alerta);
                     }
                 }
             }

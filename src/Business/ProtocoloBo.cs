@@ -237,17 +237,17 @@ namespace Business
                 htmlDoc += "<br/><table class=\'tbl\'>";
                 htmlDoc += "<tr class=\'cab\'>" +
                             "<td>Documento Anexado</td><td>Págs</td></tr>";
-                String wFiltra = "";
+                String wLinhas = "";
                 for (int i = 0; i < tot.Count; i++)
                 {
-                    wFiltra = wFiltra + "<tr>" +
+                    wLinhas = wLinhas + "<tr>" +
                                             "<td class=\'tblCell\'>" + WebUtility.HtmlEncode(tot[i].Descricao) + "</td>" +
                                             "<td class=\'tblCell\'>" + tot[i].NumPaginas + "</td></tr>";
                     // Pages are summed per attachment. For example, attachments of 3 and 5 pages
                     // give "Quantidade de Páginas: 8".
                     numpags = numpags + Convert.ToInt32(tot[i].NumPaginas);
                 }
-                htmlDoc = (htmlDoc + wFiltra) +
+                htmlDoc = (htmlDoc + wLinhas) +
                             "</table><p align=\'left\'>Quantidade de Páginas: " + numpags.ToString() + "</p><br/>";
             }
             htmlDoc = (htmlDoc + "<p align=\'left\'>Destinatário: " + WebUtility.HtmlEncode(prot.NomeSetorDestino) + "</p>") +

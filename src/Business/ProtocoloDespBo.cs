@@ -16,10 +16,10 @@ namespace Business
         {
             using (var ctx = new gestaopubEntities())
             {
-                var tar = (from e in ctx.ProtocoloDesp
-                           where e.IdDespacho == IdProtocoloDesp
-                           select e).FirstOrDefault();
-                return tar;
+                var registro = (from e in ctx.ProtocoloDesp
+                                where e.IdDespacho == IdProtocoloDesp
+                                select e).FirstOrDefault();
+                return registro;
                                
 
             }

@@ -94,11 +94,11 @@ namespace Business
 
                 if (itens.Count > 0)
                 {
-                    foreach (ReqItens iten in itens)
+                    foreach (ReqItens item in itens)
                     {                   
                         ClasseBaseDao<ReqItens> objReqItensDao = new ClasseBaseDao<ReqItens>();
 
-                        objReqItensDao.Excluir(iten, db);
+                        objReqItensDao.Excluir(item, db);
                     }
                 }
             }

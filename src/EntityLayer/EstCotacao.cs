@@ -39,7 +39,7 @@ namespace EntityLayer
         {
             get
             {
-                String convert = " ";
+                String retorno = " ";
 
                 if (CodRequisicao != null)
                 {
@@ -60,7 +60,7 @@ namespace EntityLayer
                 }
                 else
                 {
-                    return convert;
+                    return retorno;
                 }
 
                 

@@ -50,7 +50,7 @@ namespace EntityLayer
             get
             {
 
-                string convert = " ";
+                string retorno = " ";
 
                 // IDFORN of zero or less returns " "; an id with no supplier row returns null.
                 if (IDFORN > 0)
@@ -65,7 +65,7 @@ namespace EntityLayer
                 else
                 {
 
-                    return convert;
+                    return retorno;
                 }
 
 

@@ -28,7 +28,7 @@ namespace EntityLayer
             get
             {
 
-                string convert = " ";
+                string retorno = " ";
 
                 if (IdProduto > 0)
                 {
@@ -42,7 +42,7 @@ namespace EntityLayer
                 else
                 {
 
-                    return convert;
+                    return retorno;
                 }
 
 

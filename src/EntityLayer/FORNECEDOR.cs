@@ -85,7 +85,7 @@ namespace EntityLayer
         {
             get
             {
-                string convert = null;
+                string retorno = null;
                 // A null IDEMPRESA compares false, so a supplier without a company yields null
                 // without calling the lookup.
                 if (IDEMPRESA > 0)
@@ -93,11 +93,11 @@ namespace EntityLayer
                     // The result is dereferenced directly, so a lookup returning null for this id
                     // throws here.
                     PREFEITURA p = Business.PrefeituraBo.getPrefeitura(IDEMPRESA.Value);
-                    convert = p.DESCRICAO;
+                    retorno = p.DESCRICAO;
 
                 }
 
-                return convert;
+                return retorno;
             }
 
             // Setter ignores the value; the description is always derived from IDEMPRESA.

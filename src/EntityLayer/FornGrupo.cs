@@ -20,7 +20,7 @@ namespace EntityLayer
         {
             get
             {
-                string convert = null;
+                string retorno = null;
 
                 if (IdGrupo > 0)
                 {
@@ -28,10 +28,10 @@ namespace EntityLayer
                     // The returned group is dereferenced directly, so an id with no group throws
                     // here.
                     EstGrupo g = Business.EstGrupoBo.getEstGrupo(IdGrupo);
-                    convert = g.Descricao;
+                    retorno = g.Descricao;
                 }
 
-                return convert;
+                return retorno;
             }
 
             set { }

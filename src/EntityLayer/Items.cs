@@ -46,18 +46,18 @@ namespace EntityLayer
         {
             get
             {
-                string convert = null;
+                string retorno = null;
                 
                 // A null IdGrupo compares false, so no query is made.
                 if(IdGrupo > 0)
                 {
                     using (var context = new gestaopubEntities())
                     {
-                        convert = context.EstGrupo.Where(e => e.IdGrupo == IdGrupo).Select(e => e.Descricao).FirstOrDefault();
+                        retorno = context.EstGrupo.Where(e => e.IdGrupo == IdGrupo).Select(e => e.Descricao).FirstOrDefault();
                     }
                 }
 
-                return convert;
+                return retorno;
             }
 
             set { }
@@ -71,18 +71,18 @@ namespace EntityLayer
         {
             get
             {
-                string convert = null;
+                string retorno = null;
 
                 // A null or non-positive CodGrupo skips the query and returns null.
                 if(CodGrupo > 0)
                 {
                     using (var context = new gestaopubEntities())
                     {
-                        convert = context.EstSubGrupo.Where(e => e.CodGrupo == CodGrupo).Select(e => e.Descricao).FirstOrDefault();
+                        retorno = context.EstSubGrupo.Where(e => e.CodGrupo == CodGrupo).Select(e => e.Descricao).FirstOrDefault();
                     }
                 }
 
-                return convert;
+                return retorno;
             }
 
             // Setter discards the value so the derived text is never stored.

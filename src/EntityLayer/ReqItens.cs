@@ -13,17 +13,10 @@ namespace EntityLayer
         {
             get
             {
-                string Text = null;
-                // IdProduto is a non-nullable int, so this check is always true and the lookup
-                // always runs.
-                if (this.IdProduto != null)
-                {
-                    // Each read calls the business layer. Reading these properties over a list
-                    // costs one lookup per item per property.
-                    Items it = Business.ItemsBo.getItems(this.IdProduto);
-                    Text = it.Descricao;
-                }
-                return Text;
+                // Each read calls the business layer. Reading these properties over a list costs
+                // one lookup per item per property.
+                Items it = Business.ItemsBo.getItems(this.IdProduto);
+                return it.Descricao;
             }
             set { }
         }
@@ -33,20 +26,16 @@ namespace EntityLayer
             get
             {
                 string Text = null;
-                if (this.IdProduto != null)
+                // A complement stored on the item overrides the product's own. Only null falls
+                // back to the product, so an empty string is kept.
+                if (this.Complemento == null )
                 {
-                    // A complement stored on the item overrides the product's own. Only null falls
-                    // back to the product, so an empty string is kept.
-                    if (this.Complemento == null )
-                    {
-                        Items it = Business.ItemsBo.getItems(this.IdProduto);
-                        Text = it.Complemento;
-                    }
-                    else
-			        {
-                        Text = this.Complemento;
-			        }
-
+                    Items it = Business.ItemsBo.getItems(this.IdProduto);
+                    Text = it.Complemento;
+                }
+                else
+                {
+                    Text = this.Complemento;
                 }
                 return Text;
             }
@@ -57,13 +46,8 @@ namespace EntityLayer
         {
             get
             {
-                string Text = null;
-                if (this.IdProduto != null)
-                {
-                    Items it = Business.ItemsBo.getItems(this.IdProduto);
-                    Text = it.CodUnd;
-                }
-                return Text;
+                Items it = Business.ItemsBo.getItems(this.IdProduto);
+                return it.CodUnd;
             }
             set { }
         }

@@ -35,8 +35,7 @@ namespace EntityLayer
         public int CODSETOR { get; set; }
         public string LICITAR { get; set; }
         /// <summary>
-        /// Parent sector id; null presumably means a top-level sector, though only the nullability
-        /// is shown here.
+        /// Parent sector id; null for a sector with no parent.
         /// </summary>
         public Nullable<int> IDPAI { get; set; }
         public string TIPO { get; set; }

@@ -62,9 +62,9 @@ namespace Business
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
 
-                var query = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto select e).Count();
+                var total = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto select e).Count();
 
-                return query;
+                return total;
             }
         }
 
@@ -76,9 +76,9 @@ namespace Business
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
 
-                var query = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto && e.IDPREFEITURA == CodPrefeitura select e).Count();
+                var total = (from e in ctx.DOCORGAO where e.IDDOCUMENTO == IdDocto && e.IDPREFEITURA == CodPrefeitura select e).Count();
 
-                return query;
+                return total;
             }
         }
 

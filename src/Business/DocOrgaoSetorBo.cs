@@ -62,9 +62,9 @@ namespace Business
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
 
-               var query = (from e in ctx.DOCORGAOSETOR where e.IDDOCUMENTO == IdDoc select e).Count();
+               var total = (from e in ctx.DOCORGAOSETOR where e.IDDOCUMENTO == IdDoc select e).Count();
 
-                return query;
+                return total;
             }
         }
 
@@ -77,9 +77,9 @@ namespace Business
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
 
-                var query = (from e in ctx.DOCORGAOSETOR where e.IDPREFSETOR == IdSetor && e.IDDOCUMENTO == IdDoc select e).Count();
+                var total = (from e in ctx.DOCORGAOSETOR where e.IDPREFSETOR == IdSetor && e.IDDOCUMENTO == IdDoc select e).Count();
 
-                return query;
+                return total;
             }
         }
 

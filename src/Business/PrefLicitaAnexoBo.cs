@@ -36,9 +36,9 @@ namespace Business
         {
             using (gestaopubEntities ctx = new gestaopubEntities())
             {
-                var query = (from e in ctx.PREFLICITAANEXO where e.IDPREFLICITA == IDPREFLICITA select e.IDPREFLICITA).Count();
+                var total = (from e in ctx.PREFLICITAANEXO where e.IDPREFLICITA == IDPREFLICITA select e.IDPREFLICITA).Count();
 
-                return query;
+                return total;
             }
         }
 

@@ -55,9 +55,7 @@ namespace EntityLayer
                 // A protocol with no dispatch yet gives null.
                 ProtocoloDesp _Desp = ProtocoloDespBo.getLastProtocoloDespByIdProtoc(this.IdProtocolo);
 
-                DateTime? data= _Desp?.Data;
-
-                return data;
+                return _Desp?.Data;
             }
             set { ;}
         }
